@@ -1,0 +1,105 @@
+namespace renvoZa
+{
+    using GudUsing.Fill;
+    using NPOI.HSSF.UserModel;
+    using NPOI.SS.UserModel;
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Web;
+
+    internal partial class ExportExcel
+    {
+        public string ExportStandardSignalRela(string strStaID)
+        {
+            string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            string path = baseDirectory + "/conn/excelfile/";
+            string str3 = "/ExportExcel/StandardSignalRela.xls";
+            string destinationArchiveFileName = baseDirectory + str3;
+            string tableid = "StandardSignalRela.xls";
+
+            using (FileStream fileWorkBook = File.OpenRead(path + tableid))
+            {
+                HSSFWorkbook workbook = new HSSFWorkbook(fileWorkBook);
+                SimpleExcelFiller filler = new SimpleExcelFiller(workbook);
+                //---------------------------------------------------------Tab1-----------------------------------------------------------//
+                // Sheet1 - Tab1（遥信表梳理结果）
+                List<string> lsVol = DbAssist.GetData("GetStaVolBySta", strStaID);
+                List<string> list3 = new List<string> {
+                    "col0", "col1", "col2", "col3", "col4", "col5", "col5_1", "col6", "col7", "col8",
+                    "col9", "col10","col11", "col12","col13", "col14", "col15", "col16", "col17", "col18",
+                    "col19", "col20", "col21"
+                };
+                FillCell(filler,0, this.infoSheetExport.GetYxCradingResult(strStaID, lsVol), list3);
+
+                // Sheet2 - Tab1（遥测表梳理结果）
+                List<string> list4 = new List<string> {
+                    "col0", "col1", "col2", "col3", "col4", "col5", "col6", "col7", "col8", "col9","col10","col11"
+                };
+                FillCell(filler,1, this.infoSheetExport.GetYcCradingResult(strStaID), list4);
+
+                //----------------------------------------------------------Tab2----------------------------------------------------------//
+                // Sheet3 - Tab2（遥控表梳理结果）
+                List<string> list5 = new List<string> {
+                    "col0", "col1", "col2","col3", "col4", "col5", "col6", "col7","col8"
+                };
+                FillCell(filler,2, this.infoSheetExport.GetYkCradingResult(strStaID, lsVol), list5);
+
+                //-----------------------------------------------------------Tab3-----------------------------------------------------------//
+                // Sheet4 - Tab3（梳理遗漏的信息）
+                List<string> list6 = new List<string> { "index", "voltage", "spacetype", "spacename", "devicetype", "signal", "warnlevel", "signaltype" };
+                FillCell(filler,3, this.infoSheetExport.GetCardingMissSignal(strStaID, lsVol), list6);
+
+                using (FileStream stream2 = File.Create(destinationArchiveFileName))
+                {
+                    workbook.Write(stream2);
+                }
+            }
+            return ("/GetFile.aspx?arg=attachment;&name=" +
+                HttpUtility.UrlEncode("监控信息表梳理结果.xls") +
+                "&path=" + tableid.Replace(".xls", ""));
+        }
+
+        public string Versiondownload(string strVersion,string strFileName)
+        {
+            string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            string path = baseDirectory + "/conn/excelfile/";
+            string str3 = "/ExportExcel/CardingVersion.xls";
+            string destinationArchiveFileName = baseDirectory + str3;
+            string tableid = "RunStationVersion.xls";
+
+            using (FileStream fileWorkBook = File.OpenRead(path + tableid))
+            {
+                HSSFWorkbook workbook = new HSSFWorkbook(fileWorkBook);
+                SimpleExcelFiller filler = new SimpleExcelFiller(workbook);
+                List<string> list8 = new List<string>
+                {
+                    "model","Index", "volvalue", "stname",  "spacenum", "enddianhao", "maindianhao", "dianhao2","signalmain",
+                    "standsignalinfo", "stanwarnlevel", "stansignaltype","guang" ,"guangidx" ,"delayTime" ,"Suggest" ,"falg",
+                    "deviceremark" ,"ifyaokong" , "jixing", "Others"
+
+                };
+                FillCell(filler,0, this.infoSheetExport.GetCardingSignalVersion(strVersion), list8);
+
+                using (FileStream stream2 = File.Create(destinationArchiveFileName))
+                {
+                    workbook.Write(stream2);
+                }
+            }
+            return ("/conn/ashx/GetFile.ashx?arg=attachment;&name=" + 
+                HttpUtility.UrlEncode(strFileName) + "&path="
+                + destinationArchiveFileName);
+        }
+
+        private void FillCell(ExcelFiller filler,int iSheet, List<List<string>> lsData, List<string> lsColName)
+        {
+            Content content = new Content();
+            filler.setCurSheet(iSheet);
+            for (int i = 0; i < lsColName.Count; i++)
+            {
+                content.Add(lsColName[i], lsData[i]);
+            }
+            content.fillCell(filler, null, true);
+        }
+    }
+}

@@ -1,0 +1,148 @@
+using System;
+using Linger.Common;
+using Linger.System.DBClass;
+using DBAdapte;
+using Linger.Runtime.Interfaces;
+using System.Collections.Generic;
+using Linger.JWTClass;
+using AjaxPro;
+
+
+namespace renvoZa
+{
+    public class YtPointGenerate : PointGenerate
+    {
+        public YtPointGenerate(string strStaId) : base(strStaId)
+        { }
+
+        /// <summary>
+        /// Numbers remote-adjust points for the station. The numbering follows the YtCompare sort
+        /// order, so changing that comparer renumbers the points.
+        /// </summary>
+        public void Generate()
+        {
+            XmlHelper xmlHelper = Class1.GetXmlObj();
+
+            DBAdapter dbAdapter = NorviviaGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
+
+            string sql = DBHelper.Format(dbAdapter, xmlHelper.GetNodeValue("GetYaoTiaoStationSignal"), staid);
+            List<YtSignal> OriginalYtΣSignalList = TableControl.GetSignal<YtSignal>(sql);
+            YtCompare comapre = new YtCompare(staid, true);
+            // Sorting has to happen before numbering, because point numbers are handed out in list
+            // order.
+            OriginalYtΣSignalList.Sort(comapre);
+            // The first point number comes from StartYtPoint and defaults to 0 when the setting is
+            // absent.
+            int nIndex = ToInt(Common.GetConfig("StartYtPoint"), 0);
+            List<string> sqlList = new List<string>();
+            string strSQL = Class1.GetXmlObj("InsertSignalSql.xml").GetNodeValue("UpdateSpaceYtYXDH");
+            //1刷新全部点号，0只刷新新增加的点号
+            string iffresh = CommonOpe.GetConfig("Config", "IfResetPoint");
+            // Mode "1" renumbers every signal consecutively from the start point. Mode "0" numbers
+            // only signals whose point is empty. With any other value no SQL is built and nothing
+            // is written.
+            if (iffresh == "1")
+            {
+                foreach (YtSignal curYtΣSignal in OriginalYtΣSignalList)
+                {
+                    sqlList.Add(dbAdapter.GetSQL(strSQL, curYtΣSignal.SignalID, nIndex));
+                    nIndex++;
+                }
+            }
+            else if (iffresh == "0")
+            {
+                // After this loop, m holds the point of the last already-numbered signal in sort
+                // order, not the largest point. jinru counts how many signals already had a point.
+                int m = nIndex;                                             //m为可用点号
+                int jinru = 0;
+                foreach (YtSignal curYtΣSignal in OriginalYtΣSignalList)
+                {
+                    if (curYtΣSignal.YtPoint != "")
+                    {
+                        // Convert.ToInt32 throws if a stored point is not numeric.
+                        m = Convert.ToInt32(curYtΣSignal.YtPoint);
+                        jinru++;
+                    }
+                }
+                foreach (YtSignal curYtΣSignal in OriginalYtΣSignalList)
+                {
+                    if (curYtΣSignal.YtPoint == "")  //如果点号为空，为刚新加的点，给它赋新点
+                    {
+                        if (m == nIndex && jinru == 0)
+                        {
+                            m = nIndex;
+                        }
+                        // New signals get m, m+1, … in sort order.
+                        sqlList.Add(dbAdapter.GetSQL(strSQL, curYtΣSignal.SignalID, m));
+                        m++;
+
+                    }
+                }
+            }
+            // Updates run in batches of 200 statements, and only when there is something to write.
+            if (sqlList.Count > 0)
+                dbAdapter.ExecuteHugeCommands(sqlList, 200);
+        }
+
+
+
+        /// <summary>
+        /// Same numbering as Generate, but the signals, the comparer and the adapter all use the
+        /// given connection instead of ConnMain.
+        /// </summary>
+        public void GenerateCommon(DbConnect dbConnect)
+        {
+            XmlHelper xmlHelper = Class1.GetXmlObj();
+
+            DBAdapter dbAdapter = NorviviaGrid.GetCurrDBManager().GetDBAdapter(dbConnect.ToStr(""));
+
+            string sql = DBHelper.Format(dbAdapter, xmlHelper.GetNodeValue("GetYaoTiaoStationSignal"), staid);
+            List<YtSignal> OriginalYtΣSignalList = TableControl.GetSignal<YtSignal>(dbConnect, sql);
+            YtCompare comapre = new YtCompare(dbConnect, staid, true);
+            OriginalYtΣSignalList.Sort(comapre);
+            int nIndex = ToInt(Common.GetConfig("StartYtPoint"), 0);
+            List<string> sqlList = new List<string>();
+            string strSQL = Class1.GetXmlObj("InsertSignalSql.xml").GetNodeValue("UpdateSpaceYtYXDH");
+            //1刷新全部点号，0只刷新新增加的点号
+            string iffresh = CommonOpe.GetConfig("Config", "IfResetPoint");
+            if (iffresh == "1")
+            {
+                foreach (YtSignal curYtΣSignal in OriginalYtΣSignalList)
+                {
+                    sqlList.Add(dbAdapter.GetSQL(strSQL, curYtΣSignal.SignalID, nIndex));
+                    nIndex++;
+                }
+            }
+            else if (iffresh == "0")
+            {
+                int m = nIndex;                                             //m为可用点号
+                int jinru = 0;
+                foreach (YtSignal curYtΣSignal in OriginalYtΣSignalList)
+                {
+                    if (curYtΣSignal.YtPoint != "")
+                    {
+                        m = Convert.ToInt32(curYtΣSignal.YtPoint);
+                        jinru++;
+                    }
+                }
+                foreach (YtSignal curYtΣSignal in OriginalYtΣSignalList)
+                {
+                    if (curYtΣSignal.YtPoint == "")  //如果点号为空，为刚新加的点，给它赋新点
+                    {
+                        if (m == nIndex && jinru == 0)
+                        {
+                            m = nIndex;
+                        }
+                        sqlList.Add(dbAdapter.GetSQL(strSQL, curYtΣSignal.SignalID, m));
+                        m++;
+
+                    }
+                }
+            }
+            if (sqlList.Count > 0)
+                dbAdapter.ExecuteHugeCommands(sqlList, 200);
+        }
+
+
+    }
+}
