@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 namespace renvoZa
 {
-    public enum DataEnum { space, Voltage, SpaceType, DeviceType, SignalType, WarnLevel }
     public class BaseData
     {
         public const string xml = "BaseDataSql.xml";
@@ -31,8 +30,8 @@ namespace renvoZa
 
         public BaseData()
         {
-            DefaultSpaceType=Common.GetConfig("DefaultImportSpaceType");
-            DefaultDeviceType = Common.GetConfig("DefaultDeviceType");
+            DefaultSpaceType=CommonOpe.GetConfig("DefaultImportSpaceType");
+            DefaultDeviceType = CommonOpe.GetConfig("DefaultDeviceType");
         }
 
         //获取所有的数据

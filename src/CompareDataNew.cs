@@ -3,15 +3,11 @@ using Linger.Common;
 using System.Data;
 using System.Collections;
 using FreeGrid;
-using FreeGridCode;
-using FreeGridCode.Common;
 using NPOI.HPSF;
 using NPOI.HSSF.UserModel;
 using NPOI.POIFS.FileSystem;
 using System.Data.OleDb;
 using AjaxPro;
-using PSTool;
-using M06Face;
 using DBAdapte;
 
 namespace renvoZa

@@ -74,7 +74,7 @@ namespace renvoZa
         /// Read once per comparer instance from configuration. A missing or non-numeric value gives
         /// 0, which selects the per-bay layout in CompareSpace.
         /// </summary>
-        protected int nSpaceSignalPos = PointGenerate.ToInt(Common.GetConfig("SpaceSignalPosition"), 0);
+        protected int nSpaceSignalPos = PointGenerate.ToInt(CommonOpe.GetConfig("SpaceSignalPosition"), 0);
 
         public YxAuditCompare(string staid, bool bSkipYxPoint) : base(staid, bSkipYxPoint)
         {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Web;
 using GudUsing;
 using FreeGrid;
-using FreeGrid.Table;
 
 namespace renvoZa
 {

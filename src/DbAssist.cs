@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using YshCommon;
 
 namespace renvoZa
 {
@@ -403,7 +402,7 @@ namespace renvoZa
         /// <summary>
         /// Only a real null gets strDef. DBNull is not null and yields "".
         /// </summary>
-        public static string ToStr(this object o,string strDef)
+        public static string ToStr(this object o,string strDef = "")
         {
             return o == null ? strDef : o.ToString();
         }

@@ -16,7 +16,7 @@ namespace renvoZa
             Dictionary<string, string> dicVoltage = new Dictionary<string, string>();
             // Each row is taken as [key, value]; Dictionary.Add throws on a duplicate key, so the
             // query must return each first column once.
-            var lsVoltage = DbAssist.GetDataListEx(DbConnect.EMS, strXmlFile, Common.GetConfig("EMS") + "/GetAllVoltage");
+            var lsVoltage = DbAssist.GetDataListEx(DbConnect.EMS, strXmlFile, CommonOpe.GetConfig("EMS") + "/GetAllVoltage");
             lsVoltage.ForEach(arrVoltage =>
             {
                 dicVoltage.Add(arrVoltage[0], arrVoltage[1]);
@@ -32,7 +32,7 @@ namespace renvoZa
         public List<List<string>> GetEmsStation(string strKey)
         {
             DbAssist.AddAuditLog(AuditLogType.Show, "获取EMS变电站");
-            string strSource = Common.GetConfig("EMSAccess");
+            string strSource = CommonOpe.GetConfig("EMSAccess");
             switch (strSource)
             {
                 case "Database":
@@ -55,7 +55,7 @@ namespace renvoZa
             Dictionary<string, string> dicVoltage = GetVoltage();
             List<string> lsJointStation = SpaceEdit.GetAllJointStation();
             List<string> lsAllStationName = SpaceEdit.GetAllStationName();
-            var lsEmsStation = DbAssist.GetDataListEx(DbConnect.EMS, strXmlFile, Common.GetConfig("EMS") + "/GetAllStation");
+            var lsEmsStation = DbAssist.GetDataListEx(DbConnect.EMS, strXmlFile, CommonOpe.GetConfig("EMS") + "/GetAllStation");
             lsEmsStation = lsEmsStation.Where(arrEmsStation => !lsJointStation.Contains(arrEmsStation[0]) && !lsAllStationName.Contains(arrEmsStation[1]) && (string.IsNullOrEmpty(strKey) || arrEmsStation[1].Contains(strKey))).ToList();
             lsEmsStation.ForEach(arrEmsStation =>
             {
@@ -137,10 +137,10 @@ namespace renvoZa
 
         public static FtpWebRequest ConnectFtp(string strFileName)
         {
-            string strIp = Common.GetConfig("FtpIp");
-            string strPath = Common.GetConfig("FtpPath");
-            string strUser = Common.GetConfig("FtpUser");
-            string strPwd = Common.GetConfig("FtpPwd");
+            string strIp = CommonOpe.GetConfig("FtpIp");
+            string strPath = CommonOpe.GetConfig("FtpPath");
+            string strUser = CommonOpe.GetConfig("FtpUser");
+            string strPwd = CommonOpe.GetConfig("FtpPwd");
 
             String ftpPath = "ftp://" + strIp + "/" + strPath;
             FtpWebRequest reqFTP;

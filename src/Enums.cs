@@ -45,6 +45,14 @@ namespace renvoZa
         WarnLevel,
     }
 
+    public enum AuditState
+    {
+        norm,   // 未变
+        add,    // 增
+        del,    // 删
+        modify  // 改
+    }
+
     public enum AuditLogType
     {
         Show,

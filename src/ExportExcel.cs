@@ -30,25 +30,25 @@ namespace renvoZa
                     "col9", "col10","col11", "col12","col13", "col14", "col15", "col16", "col17", "col18",
                     "col19", "col20", "col21"
                 };
-                FillCell(filler,0, this.infoSheetExport.GetYxCradingResult(strStaID, lsVol), list3);
+                FillCell(filler,0, infoSheetExport.GetYxCradingResult(strStaID, lsVol), list3);
 
                 // Sheet2 - Tab1（遥测表梳理结果）
                 List<string> list4 = new List<string> {
                     "col0", "col1", "col2", "col3", "col4", "col5", "col6", "col7", "col8", "col9","col10","col11"
                 };
-                FillCell(filler,1, this.infoSheetExport.GetYcCradingResult(strStaID), list4);
+                FillCell(filler,1, infoSheetExport.GetYcCradingResult(strStaID), list4);
 
                 //----------------------------------------------------------Tab2----------------------------------------------------------//
                 // Sheet3 - Tab2（遥控表梳理结果）
                 List<string> list5 = new List<string> {
                     "col0", "col1", "col2","col3", "col4", "col5", "col6", "col7","col8"
                 };
-                FillCell(filler,2, this.infoSheetExport.GetYkCradingResult(strStaID, lsVol), list5);
+                FillCell(filler,2, infoSheetExport.GetYkCradingResult(strStaID, lsVol), list5);
 
                 //-----------------------------------------------------------Tab3-----------------------------------------------------------//
                 // Sheet4 - Tab3（梳理遗漏的信息）
                 List<string> list6 = new List<string> { "index", "voltage", "spacetype", "spacename", "devicetype", "signal", "warnlevel", "signaltype" };
-                FillCell(filler,3, this.infoSheetExport.GetCardingMissSignal(strStaID, lsVol), list6);
+                FillCell(filler,3, infoSheetExport.GetCardingMissSignal(strStaID, lsVol), list6);
 
                 using (FileStream stream2 = File.Create(destinationArchiveFileName))
                 {
@@ -79,7 +79,7 @@ namespace renvoZa
                     "deviceremark" ,"ifyaokong" , "jixing", "Others"
 
                 };
-                FillCell(filler,0, this.infoSheetExport.GetCardingSignalVersion(strVersion), list8);
+                FillCell(filler,0, infoSheetExport.GetCardingSignalVersion(strVersion), list8);
 
                 using (FileStream stream2 = File.Create(destinationArchiveFileName))
                 {

@@ -21,11 +21,11 @@ namespace renvoZa
         /// <param name="ems"></param>
         public void ReadFromEms(XmlHelper xml, DBAdapter ems)
         {
-            strGetYxSignalSQL = xml.GetSqlString(Common.GetConfig("EMS") + "/GetYXByStationNoGj");
-            strGetYcSignalSQL = xml.GetSqlString(Common.GetConfig("EMS") + "/GetYCByStationNoGj");
-            strGetYkSignalSQL = xml.GetSqlString(Common.GetConfig("EMS") + "/GetYKByStationNoGj");
+            strGetYxSignalSQL = xml.GetSqlString(CommonOpe.GetConfig("EMS") + "/GetYXByStationNoGj");
+            strGetYcSignalSQL = xml.GetSqlString(CommonOpe.GetConfig("EMS") + "/GetYCByStationNoGj");
+            strGetYkSignalSQL = xml.GetSqlString(CommonOpe.GetConfig("EMS") + "/GetYKByStationNoGj");
 
-            using (IDataReader dr = ems.ExecuteReader(xml.GetSqlString(Common.GetConfig("EMS") + "/GetAllVoltage")))
+            using (IDataReader dr = ems.ExecuteReader(xml.GetSqlString(CommonOpe.GetConfig("EMS") + "/GetAllVoltage")))
             {
                 Dictionary<string, string> dic = new Dictionary<string, string>();
                 while (dr.Read())
@@ -111,14 +111,14 @@ namespace renvoZa
         public void GetDataFromEMS(string strEmsStaId,
                                     ref JavaScriptArray arrYX, ref JavaScriptArray arrYK, ref JavaScriptArray arrYC, ref JavaScriptArray arrYT, List<string> arrType)
         {
-            string strEMS = Common.GetConfig("EMS");
+            string strEMS = CommonOpe.GetConfig("EMS");
             switch (strEMS)
             {
                 case "Open3000":
                     Open3000Import(strEmsStaId, ref arrYX, ref arrYK, ref arrYC);
                     break;
                 case "D5000":
-                    string strEMSAccess = Common.GetConfig("EMSAccess");
+                    string strEMSAccess = CommonOpe.GetConfig("EMSAccess");
                     switch (strEMSAccess)
                     {
                         case "Database":
@@ -370,7 +370,7 @@ namespace renvoZa
 
                 //获取并判断字段是否存在用于获取数据
                 List<string> lsField = new List<string>();
-                List<List<string>> lsInfo = DbAssist.GetDataListEx(DbConnect.EMS, "EMS.xml", Common.GetConfig("EMS") + "/GetFiledByTable", "'", strTable, "'");
+                List<List<string>> lsInfo = DbAssist.GetDataListEx(DbConnect.EMS, "EMS.xml", CommonOpe.GetConfig("EMS") + "/GetFiledByTable", "'", strTable, "'");
                 lsInfo.ForEach(arrInfo => lsField.Add(arrInfo[0]));
                 if (!lsField.Contains(volField))
                     strVolField = "''";

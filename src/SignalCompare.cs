@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using DotNetGrid;
-using FreeGridLib;
-using NorviviaCommon;
 
 namespace renvoZa
 {
@@ -13,7 +10,7 @@ namespace renvoZa
     /// </summary>
     public class YxCompareNew : CompareDataNew<YxSignal>, IComparer<YxSignal>
     {
-        protected int spaceSignalPosition = PointGenerate.ToInt(Common.GetConfig("SpaceSignalPosition"), 0);
+        protected int spaceSignalPosition = PointGenerate.ToInt(CommonOpe.GetConfig("SpaceSignalPosition"), 0);
 
         public YxCompareNew(string staid, bool bSkipYxPoint) : base(staid, bSkipYxPoint, true)
         {
@@ -221,7 +218,7 @@ namespace renvoZa
     /// </summary>
     public class YxAuditCompareNew : YxCompareNew, IComparer<YXAuditInfo>
     {
-        protected int nSpaceSignalPos = PointGenerate.ToInt(Common.GetConfig("SpaceSignalPosition"), 0);
+        protected int nSpaceSignalPos = PointGenerate.ToInt(CommonOpe.GetConfig("SpaceSignalPosition"), 0);
 
         public YxAuditCompareNew(string staid, bool bSkipYxPoint) : base(staid, bSkipYxPoint)
         {
@@ -408,13 +405,13 @@ namespace renvoZa
 
         public void Load(string staid, bool bDevice, string VersionIDs)
         {
-            DBAdapte.DBAdapter dbControl = NorviviaGrid.GetCurrDBManager().GetDBAdapter(string.Empty);
+            DBAdapte.DBAdapter dbControl = YshGrid.GetCurrDBManager().GetDBAdapter(string.Empty);
             LoadIndexes(dbControl, staid, bDevice, VersionIDs);
         }
 
         public void Load(string staid, bool bDevice, string VersionIDs, DbConnect dc)
         {
-            DBAdapte.DBAdapter dbControl = NorviviaGrid.GetCurrDBManager().GetDBAdapter(dc.ToString());
+            DBAdapte.DBAdapter dbControl = YshGrid.GetCurrDBManager().GetDBAdapter(dc.ToString());
             LoadIndexes(dbControl, staid, bDevice, VersionIDs);
         }
 
@@ -647,7 +644,7 @@ namespace renvoZa
 
     public class YxCompare : CompareData<YxSignal>, IComparer<YxSignal>
     {
-        protected int spaceSignalPosition = PointGenerate.ToInt(Common.GetConfig("SpaceSignalPosition"), 0);
+        protected int spaceSignalPosition = PointGenerate.ToInt(CommonOpe.GetConfig("SpaceSignalPosition"), 0);
 
         public YxCompare(string staid, bool bSkipYxPoint) : base(staid, bSkipYxPoint, true)
         {

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Web;
 using GudUsing;
 using FreeGrid;
-using FreeGrid.Table;
 using DBAdapte;
-using Linger.Database;
 using renvoZa;
 using renvoZa.YaoXin;
 

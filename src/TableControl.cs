@@ -4,9 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Data;
 using DBAdapte;
-using Common;
 using GudUsing;
-using kDB;
 using Linger.Common;
 
 namespace renvoZa

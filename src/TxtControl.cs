@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using GudUsing;
 using FreeGrid;
-using FreeGrid.Table;
 using System.IO;
 
 namespace renvoZa

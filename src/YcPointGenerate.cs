@@ -34,7 +34,7 @@ namespace renvoZa
             // The sort order alone decides the numbering; telemetry has no double-bit points and
             // no bay gaps.
             listYCStation.Sort(compare);//排序
-            int startYcPoint = PointGenerate.ToInt(Common.GetConfig("StartYcPoint"), 0);
+            int startYcPoint = PointGenerate.ToInt(CommonOpe.GetConfig("StartYcPoint"), 0);
             List<string> listInsertSQL = new List<string>();
             string strPointTableYCStationSQL = Class1.GetXmlObj("InsertSignalSql.xml").GetNodeValue("UpdateSpaceYcYXDH");
             string ifResetPoint = CommonOpe.GetConfig("Config", "IfResetPoint");//获取是否重置指配表点号的标志位
@@ -102,7 +102,7 @@ namespace renvoZa
             List<YcSignal> listYCStation = TableControl.GetSignal<YcSignal>(dbConnect, PointYCStationSQL);//基础列表
             YcCompare compare = new YcCompare(dbConnect, staid, true);//新建比较器
             listYCStation.Sort(compare);//排序          
-            int startYcPoint = PointGenerate.ToInt(Common.GetConfig("StartYcPoint"), 0);
+            int startYcPoint = PointGenerate.ToInt(CommonOpe.GetConfig("StartYcPoint"), 0);
             List<string> listInsertSQL = new List<string>();
             string strPointTableYCStationSQL = Class1.GetXmlObj("InsertSignalSql.xml").GetNodeValue("UpdateSpaceYcYXDH");
             string ifResetPoint = CommonOpe.GetConfig("Config", "IfResetPoint");//获取是否重置指配表点号的标志位   

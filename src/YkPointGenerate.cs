@@ -32,7 +32,7 @@ namespace renvoZa
             List<YkSignal> listYKStation = TableControl.GetSignal<YkSignal>(PointYKStationSQL);
             YkCompare compare = new YkCompare(staid, true);
             listYKStation.Sort(compare);
-            int startYkPoint = PointGenerate.ToInt(Common.GetConfig("StartYkPoint"), 0);      
+            int startYkPoint = PointGenerate.ToInt(CommonOpe.GetConfig("StartYkPoint"), 0);      
             //1)站
             List<string> listInsertSQL = new List<string>();
             string strRtuBaseInfoTableStationYkPointSQL = Class1.GetXmlObj("InsertSignalSql.xml").GetNodeValue("UpdateStationYkYXDH");//更新IED_INST_CONFIG中的YKID
@@ -133,7 +133,7 @@ namespace renvoZa
             List<YkSignal> listYKStation = TableControl.GetSignal<YkSignal>(dbConnect,PointYKStationSQL);
             YkCompare compare = new YkCompare(staid, true, dbConnect);
             listYKStation.Sort(compare);
-            int startYkPoint = PointGenerate.ToInt(Common.GetConfig("StartYkPoint"), 0);
+            int startYkPoint = PointGenerate.ToInt(CommonOpe.GetConfig("StartYkPoint"), 0);
             //1)站
             List<string> listInsertSQL = new List<string>();
             string strRtuBaseInfoTableStationYkPointSQL = Class1.GetXmlObj("InsertSignalSql.xml").GetNodeValue("UpdateStationYkYXDH");//更新IED_INST_CONFIG中的YKID

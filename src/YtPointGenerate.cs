@@ -1,10 +1,7 @@
 using System;
 using Linger.Common;
-using Linger.System.DBClass;
 using DBAdapte;
-using Linger.Runtime.Interfaces;
 using System.Collections.Generic;
-using Linger.JWTClass;
 using AjaxPro;
 
 
@@ -23,7 +20,7 @@ namespace renvoZa
         {
             XmlHelper xmlHelper = Class1.GetXmlObj();
 
-            DBAdapter dbAdapter = NorviviaGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
+            DBAdapter dbAdapter = YshGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
 
             string sql = DBHelper.Format(dbAdapter, xmlHelper.GetNodeValue("GetYaoTiaoStationSignal"), staid);
             List<YtSignal> OriginalYtΣSignalList = TableControl.GetSignal<YtSignal>(sql);
@@ -33,7 +30,7 @@ namespace renvoZa
             OriginalYtΣSignalList.Sort(comapre);
             // The first point number comes from StartYtPoint and defaults to 0 when the setting is
             // absent.
-            int nIndex = ToInt(Common.GetConfig("StartYtPoint"), 0);
+            int nIndex = ToInt(CommonOpe.GetConfig("StartYtPoint"), 0);
             List<string> sqlList = new List<string>();
             string strSQL = Class1.GetXmlObj("InsertSignalSql.xml").GetNodeValue("UpdateSpaceYtYXDH");
             //1刷新全部点号，0只刷新新增加的点号
@@ -94,13 +91,13 @@ namespace renvoZa
         {
             XmlHelper xmlHelper = Class1.GetXmlObj();
 
-            DBAdapter dbAdapter = NorviviaGrid.GetCurrDBManager().GetDBAdapter(dbConnect.ToStr(""));
+            DBAdapter dbAdapter = YshGrid.GetCurrDBManager().GetDBAdapter(dbConnect.ToStr(""));
 
             string sql = DBHelper.Format(dbAdapter, xmlHelper.GetNodeValue("GetYaoTiaoStationSignal"), staid);
             List<YtSignal> OriginalYtΣSignalList = TableControl.GetSignal<YtSignal>(dbConnect, sql);
             YtCompare comapre = new YtCompare(dbConnect, staid, true);
             OriginalYtΣSignalList.Sort(comapre);
-            int nIndex = ToInt(Common.GetConfig("StartYtPoint"), 0);
+            int nIndex = ToInt(CommonOpe.GetConfig("StartYtPoint"), 0);
             List<string> sqlList = new List<string>();
             string strSQL = Class1.GetXmlObj("InsertSignalSql.xml").GetNodeValue("UpdateSpaceYtYXDH");
             //1刷新全部点号，0只刷新新增加的点号

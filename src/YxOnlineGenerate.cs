@@ -1,9 +1,6 @@
 using Linger.Common;
-using Linger.System.DBClass;
 using DBAdapte;
-using Linger.Runtime.Interfaces;
 using System.Collections.Generic;
-using Linger.JWTClass;
 using AjaxPro;
 
 
@@ -24,7 +21,7 @@ namespace renvoZa
         /// </summary>
         public void Generate()
         {
-            DBAdapter dbAdpt = NorviviaGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
+            DBAdapter dbAdpt = YshGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
 
             List<YxSignal> lsYxOriginalSignals = Class1.GetOnlineYaoXinSig(staid);
             int nIndex = 0;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Linger.Common;
 using DBAdapte;
-using Linger.Runtime.Interfaces;
 using System.Reflection;
 
 namespace renvoZa
@@ -204,7 +203,7 @@ namespace renvoZa
         public static List<T> GetSignalList<T>(string strNode, params string[] strParams)
         {
             XmlHelper xmlHelper = GetXmlObj();
-            var db = NorviviaGrid.GetCurrDBManager().GetDBAdapter(DbConnect.ConnMain.ToString());
+            var db = YshGrid.GetCurrDBManager().GetDBAdapter(DbConnect.ConnMain.ToString());
             string sql = DBHelper.Format(db, xmlHelper.GetNodeValue(strNode), strParams);
             List<T> lsRetData = TableControl.GetSignal<T>(db, sql);
 
@@ -256,7 +255,7 @@ namespace renvoZa
             // With no earlier version, or when the item is a whole-station rebuild, every station
             // signal is treated as changed instead of diffing versions.
             string strSVID = SignalVersion.GetLastVersion(strItemid, strStaId);
-            DBAdapter dbAdapter = NorviviaGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
+            DBAdapter dbAdapter = YshGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
             XmlHelper xmlhelper = GetXmlObj();
 
             List<YXAuditInfo> lsAudit = new List<YXAuditInfo>();  //最终显示列表
@@ -300,7 +299,7 @@ namespace renvoZa
 
             }
             //操作步骤备注
-            DBAdapter dpAud = NorviviaGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
+            DBAdapter dpAud = YshGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
             var strSql = dpAud.GetSQL(xmlhelper.GetSqlString("GetAuditInfo"), strItemid,strNode);
             using (var rs = dpAud.ExecuteReader(strSql))
             {
@@ -326,7 +325,7 @@ namespace renvoZa
                 else
                     lsAudit.Add(curInfo.Value);
             }
-            string csType = Common.GetConfig("SortType");
+            string csType = CommonOpe.GetConfig("SortType");
             // SortType "1" picks the newer ordering; any other value uses the older one.
             if (csType == "1")
                 lsAudit = ComparerControlNew.ComparerYxAudit(strStaId, lsAudit, strSVID);
@@ -383,7 +382,7 @@ namespace renvoZa
         /// <returns></returns>
         public static bool IfTotalStationTransform(string strItemID)
         {
-            DBAdapter dbadpt = NorviviaGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
+            DBAdapter dbadpt = YshGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
             XmlHelper xmlhelp = GetXmlObj();
             string strsql = dbadpt.GetSQL(xmlhelp.GetSqlString("GetMonspeline"), strItemID);
             object obj = dbadpt.GetSingleValue(strsql);

@@ -67,7 +67,7 @@ namespace renvoZa
             // changing the comparer renumbers the whole station.
             List<YxSignal> listYX = TableControl.GetSignal<YxSignal>(allYxSignalWithSQL);//基础列表
             //根据配置排序
-            int nSortType = PointGenerate.ToInt(Common.GetConfig("SortType"), 0);
+            int nSortType = PointGenerate.ToInt(CommonOpe.GetConfig("SortType"), 0);
             // This comparer is built even when SortType is 1, because its GetNullPoints supplies
             // the gap inserted between bays in both modes.
             YxCompare compare = new YxCompare(staid, true);//新建比较器
@@ -88,9 +88,9 @@ namespace renvoZa
             string strOriSpaceId = "";
             // Three independent counters: the status point, the alarm-panel point and the
             // main-status point, each with its own configured start and defaulting to 0.
-            int startYxPoint = PointGenerate.ToInt(Common.GetConfig("StartYxPoint"), 0);
-            int startEndYxPoint = PointGenerate.ToInt(Common.GetConfig("StartEndYxPoint"), 0);
-            int startMainYxPoint = PointGenerate.ToInt(Common.GetConfig("StartMainYxPoint"), 0);
+            int startYxPoint = PointGenerate.ToInt(CommonOpe.GetConfig("StartYxPoint"), 0);
+            int startEndYxPoint = PointGenerate.ToInt(CommonOpe.GetConfig("StartEndYxPoint"), 0);
+            int startMainYxPoint = PointGenerate.ToInt(CommonOpe.GetConfig("StartMainYxPoint"), 0);
             //基础list            
             List<string> listNonDevYx = new List<string>();
 
@@ -128,9 +128,9 @@ namespace renvoZa
             string strRtuMainYx2TdeviceIfPointSQL = "ifstrDeviceSignalSQL2Point";//是否是双点主遥信
             // Floors for non-located device signals: a counter that is still below its floor jumps
             // up to it, leaving the range below it to station and bay signals.
-            int startDeviceYxPoint = PointGenerate.ToInt(Common.GetConfig("DeviceSignalStart"), 0);
-            int startDeviceEndYxPoint = PointGenerate.ToInt(Common.GetConfig("DeviceEndSignalStart"), 0);
-            int startDeviceMainYxPoint = PointGenerate.ToInt(Common.GetConfig("DeviceMainSignalStart"), 0);
+            int startDeviceYxPoint = PointGenerate.ToInt(CommonOpe.GetConfig("DeviceSignalStart"), 0);
+            int startDeviceEndYxPoint = PointGenerate.ToInt(CommonOpe.GetConfig("DeviceEndSignalStart"), 0);
+            int startDeviceMainYxPoint = PointGenerate.ToInt(CommonOpe.GetConfig("DeviceMainSignalStart"), 0);
             // Object IDs of devices already given points, so a device that appears more than once
             // gets only one set of numbers.
             List<string> listNonPoint = new List<string>();

@@ -1,15 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-using YshFlow;
-using YshShared;
 
-using USCGrid;
-using YshCommon;
-using USCFlow;
 
 using DBAdapte;
-using FreeGridLib;
 
 
 // 信号表打印

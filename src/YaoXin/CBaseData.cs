@@ -2,12 +2,8 @@ using System.Collections.Generic;
 using System.Web;
 using Linger.Common;
 using renvoZa.Rule;
-using Linger.System.DBClass;
 using DBAdapte;
-using Linger.Runtime.Interfaces;
 using System.Data;
-using Linger.ExceptionManagement;
-using Linger.Messages;
 
 namespace renvoZa.YaoXin
 {
@@ -80,7 +76,7 @@ namespace renvoZa.YaoXin
             // re-run on every call.
             if (dict.Count == 0)
             {
-                DBAdapter dadp = NorviviaGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
+                DBAdapter dadp = YshGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
                 using (IDataReader dr = dadp.ExecuteReader(Class1.GetXmlObj(xml).GetSqlString(strSQL)))
                 {
                     while (dr.Read())
@@ -104,7 +100,7 @@ namespace renvoZa.YaoXin
         {
             if (dict.Count == 0)
             {
-                DBAdapter dadp = NorviviaGrid.GetCurrDBManager().GetDBAdapter(dbConnect.ToString());
+                DBAdapter dadp = YshGrid.GetCurrDBManager().GetDBAdapter(dbConnect.ToString());
                 using (IDataReader dr = dadp.ExecuteReader(Class1.GetXmlObj(xml).GetSqlString(strSQL)))
                 {
                     while (dr.Read())

@@ -4,15 +4,10 @@ using System.Linq;
 using System.Web;
 using System.Data;
 using Linger.Web;
-using Linger.Collections;
 using Linger.Common;
-using Linger.Security;
-using renvoZa.Ticket;
 using DBAdapte;
 using AjaxPro;
 using renvoZa.Rule;
-using renvoZa.RedBlue;
-using FreeGridLib;
 using NPOI.SS.UserModel;
 using System.Web.UI;
 
@@ -190,12 +185,12 @@ namespace renvoZa.YaoXin
             // rules). The CheckSql of each entry feeds JudgeCommonOtherInfo.
             Dictionary<string, DeviceInfo> dicOpt = new Dictionary<string, DeviceInfo>()
             {
-                {"YX",new DeviceInfo(strDeviceTypeID,strPrinOthID,dic["GetYXSigRuleCount"+strSmartSuffix],Common.GetConfig("YXMakeStandardSignal")=="1")},
-                {"YC",new DeviceInfo(strDeviceTypeID,strPrinOthID,dic["GetYaoCeSigRuleCount"],Common.GetConfig("YCMakeStandardSignal")=="1")},
-                {"YCOL",new DeviceInfo(strDeviceTypeID,strPrinOthID,dic["GetYCSigRuleCount"],Common.GetConfig("YCOLMakeStandardSignal")=="1")},
-                {"YK",new DeviceInfo(strDeviceTypeID,strPrinOthID,dic["GetYaoKongSigRuleCount"],Common.GetConfig("YKMakeStandardSignal")=="1")},
-                {"YT",new DeviceInfo(strDeviceTypeID,strPrinOthID,dic["GetYaoTiaoSigRuleCount"],Common.GetConfig("YTMakeStandardSignal")=="1")},
-                {"GJ",new DeviceInfo(strDeviceTypeID,strPrinOthID,dic["GetGJSigRuleCount"+strSmartSuffix],Common.GetConfig("GJMakeStandardSignal")=="1")},
+                {"YX",new DeviceInfo(strDeviceTypeID,strPrinOthID,dic["GetYXSigRuleCount"+strSmartSuffix],CommonOpe.GetConfig("YXMakeStandardSignal")=="1")},
+                {"YC",new DeviceInfo(strDeviceTypeID,strPrinOthID,dic["GetYaoCeSigRuleCount"],CommonOpe.GetConfig("YCMakeStandardSignal")=="1")},
+                {"YCOL",new DeviceInfo(strDeviceTypeID,strPrinOthID,dic["GetYCSigRuleCount"],CommonOpe.GetConfig("YCOLMakeStandardSignal")=="1")},
+                {"YK",new DeviceInfo(strDeviceTypeID,strPrinOthID,dic["GetYaoKongSigRuleCount"],CommonOpe.GetConfig("YKMakeStandardSignal")=="1")},
+                {"YT",new DeviceInfo(strDeviceTypeID,strPrinOthID,dic["GetYaoTiaoSigRuleCount"],CommonOpe.GetConfig("YTMakeStandardSignal")=="1")},
+                {"GJ",new DeviceInfo(strDeviceTypeID,strPrinOthID,dic["GetGJSigRuleCount"+strSmartSuffix],CommonOpe.GetConfig("GJMakeStandardSignal")=="1")},
             };
 
             // The common OtherID is looked up with device model "0", so it resolves against the
@@ -244,7 +239,7 @@ namespace renvoZa.YaoXin
                 // Location variants are written only when YX kept a model-specific rule set, that
                 // is, when DevMod is neither "" nor "0". They run before strPrin is filled, so
                 // these calls always pass an empty principle list.
-                if (dicOpt["YX"].DevMod != "" && dicOpt["YX"].DevMod != "0" && Common.GetConfig("MakeStandardLocationSignal") == "1")
+                if (dicOpt["YX"].DevMod != "" && dicOpt["YX"].DevMod != "0" && CommonOpe.GetConfig("MakeStandardLocationSignal") == "1")
                 {
                     // The levels are written from main (3) down to original (0). Each lower
                     // level's ID query reads the rows of the level above, so this order lets the
@@ -541,7 +536,7 @@ namespace renvoZa.YaoXin
                         // The alert name gets the company alias and station prefix, e.g.
                         // "Alias.StationA/" + name + device description. The last column held the
                         // encoded device description.
-                        lstRInfo[1] = Common.GetConfig("CompanyAlias") + "." + Station.StationName + "/" + lstRInfo[1] + strDev;
+                        lstRInfo[1] = CommonOpe.GetConfig("CompanyAlias") + "." + Station.StationName + "/" + lstRInfo[1] + strDev;
                         lstRInfo.RemoveAt(lstRInfo.Count - 1);//设备描述
                         // The stored alert name is the plain rule text plus the device
                         // description, encrypted again. This is separate from the prefixed display
@@ -707,7 +702,7 @@ namespace renvoZa.YaoXin
                 else
                 {
                     if (bAddHead)
-                        strConvert = Common.GetConfig("CompanyAlias") + "." + Station.StationName + "/" + strConvert;
+                        strConvert = CommonOpe.GetConfig("CompanyAlias") + "." + Station.StationName + "/" + strConvert;
                     lstUpSQL.Add(db.GetSQL(strUpdateSql, k.Key, strConvert));
                 }
             }

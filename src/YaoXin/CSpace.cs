@@ -50,7 +50,7 @@ namespace renvoZa.YaoXin {
             SpaceID = strSpace;
 
             DBAdapte.DBAdapter db = YshGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
-            XmlHelper helper = XmlAssist.GetXmlObj();
+            XmlHelper helper = DbAssist.GetXmlObj();
             using (IDataReader reader = db.ExecuteReader(helper.GetSqlString("GetSpaceInfo"), SpaceID))
             {
                 // With no matching row every field stays null, but LoadRuleData still runs on
@@ -350,10 +350,10 @@ namespace renvoZa.YaoXin {
 
         public void DoAddDevice(bool bCarding,bool bForce)
         {
-            string strDeftFactory = Common.GetConfig("DefaultFactory");
+            string strDeftFactory = CommonOpe.GetConfig("DefaultFactory");
             // Empty config falls back to "0" for factory and model.
             if (string.IsNullOrEmpty(strDeftFactory)) strDeftFactory = "0";
-            string strDeftModel = Common.GetConfig("DefaultModel");
+            string strDeftModel = CommonOpe.GetConfig("DefaultModel");
             if (string.IsNullOrEmpty(strDeftModel)) strDeftModel = "0";
             // bForce skips the "bay already has devices" check in GetDeviceType, so the dealing
             // path can add devices to a bay that already has some.
@@ -448,7 +448,7 @@ namespace renvoZa.YaoXin {
                 // MakeYxSignal only inserts.
                 if (!bCreate) DbAssist.ExecuteSqlEx("InsertSignalSql.xml", "DelSpaceSigBySpaceId", SpaceID);
                 DBAdapte.DBAdapter db = YshGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
-                XmlHelper helper = XmlAssist.GetXmlObj("InsertSignalSql.xml");
+                XmlHelper helper = DbAssist.GetXmlObj("InsertSignalSql.xml");
                 D5000 d5000 = new D5000(StaID);
                 MakeYxSignal(db, helper, d5000);
             }
@@ -463,7 +463,7 @@ namespace renvoZa.YaoXin {
         {
             DBAdapte.DBAdapter db = YshGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
 
-            XmlHelper helper = XmlAssist.GetXmlObj("InsertSignalSql.xml");
+            XmlHelper helper = DbAssist.GetXmlObj("InsertSignalSql.xml");
 
             // The self check uses its own rule query with the station voltage, and the insert
             // carries a signal code that the normal standard path does not.
@@ -501,7 +501,7 @@ namespace renvoZa.YaoXin {
             {
                 if (!bCreate) DbAssist.ExecuteSqlEx("InsertSignalSql.xml", "DelSpaceSigBySpaceId", SpaceID);
                 DBAdapte.DBAdapter db = YshGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
-                XmlHelper helper = XmlAssist.GetXmlObj("InsertSignalSql.xml");
+                XmlHelper helper = DbAssist.GetXmlObj("InsertSignalSql.xml");
                 D5000 d5000 = new D5000(StaID);
                 MakeYxSignal(db, helper, d5000);
             }
@@ -820,7 +820,7 @@ namespace renvoZa.YaoXin {
                 {
                     // The head has the form alias "." station name "/" signal name. For example,
                     // alias A, station S and name N give "A.S/N".
-                    if (bAddHead) sSigName = Common.GetConfig("CompanyAlias") + "." + Station.StationName + "/" + sSigName;
+                    if (bAddHead) sSigName = CommonOpe.GetConfig("CompanyAlias") + "." + Station.StationName + "/" + sSigName;
                     lstSql.Add(db.GetSQL(strUpdateSql, strSigId, sSigName));
                 }
             }
@@ -849,7 +849,7 @@ namespace renvoZa.YaoXin {
         {
             DBAdapte.DBAdapter db = YshGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
 
-            XmlHelper helper = XmlAssist.GetXmlObj("InsertSignalSql.xml");
+            XmlHelper helper = DbAssist.GetXmlObj("InsertSignalSql.xml");
 
             List<List<string>> lstRet = YshGrid.GetCache<renvoZa.Rule.YxRule>().GetSpaceRule(Voltage, SpaceType);
 

@@ -347,14 +347,14 @@ namespace renvoZa.YaoXin
 
         public void MakeGJSignal()
         {
-            string s = Common.GetConfig("CompanyAlias") + "." + this.StationName + "/" + bd.GetVoltage(this.Voltage1) + ".全站/事故总信号";
+            string s = CommonOpe.GetConfig("CompanyAlias") + "." + this.StationName + "/" + bd.GetVoltage(this.Voltage1) + ".全站/事故总信号";
 
             DbAssist.ExecuteSqlEx("InsertSignalSql.xml", "InsertStationAlertSig", new object[] { s, 1, StationID });
         }
 
         public void MakeGJSignal(DbConnect dbConnect)
         {
-            string s = Common.GetConfig("CompanyAlias") + "." + this.StationName + "/" + bd.GetVoltage(this.Voltage1,dbConnect) + ".全站/事故总信号";
+            string s = CommonOpe.GetConfig("CompanyAlias") + "." + this.StationName + "/" + bd.GetVoltage(this.Voltage1,dbConnect) + ".全站/事故总信号";
 
             DbAssist.ExecuteSqlEx(dbConnect, "InsertSignalSql.xml", "InsertStationAlertSig", new object[] { s, 1, StationID });
         }

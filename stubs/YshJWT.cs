@@ -1,0 +1,41 @@
+// Plain stand-in for the sign-in service (namespace YshJWT), which is not rebuilt: the token is a user's login name,
+// looked up in the users table; an unknown or empty one is refused.
+using System.Collections.Generic;
+using System.Data;
+
+namespace YshJWT
+{
+    public class UserInfo
+    {
+        public int UserNum { get; set; }
+        public string UserID { get; set; }
+        public string UserName { get; set; }
+        public string DeptID { get; set; }
+        public Dictionary<string, string> OtherInfo { get; private set; }
+
+        public UserInfo() { OtherInfo = new Dictionary<string, string>(); }
+    }
+
+    public class UserCheckResult
+    {
+        public bool IsSuccess { get; set; }
+        public UserInfo User { get; set; }
+    }
+
+    public static class JwtHelper
+    {
+        public static UserCheckResult CheckUserToken(string token)
+        {
+            var result = new UserCheckResult();
+            if (string.IsNullOrEmpty(token)) return result;
+            var db = YshGrid.GetUserDB();
+            using (IDataReader dr = db.ExecuteReader("SELECT usernum, userid, username, deptid FROM sys_user WHERE userid = '{0}'", token))
+            {
+                if (!dr.Read()) return result;
+                result.User = new UserInfo { UserNum = (int)dr["usernum"], UserID = dr["userid"].ToString(), UserName = dr["username"].ToString(), DeptID = dr["deptid"].ToString() };
+                result.IsSuccess = true;
+            }
+            return result;
+        }
+    }
+}
