@@ -1,0 +1,1 @@
+-- Base rows of the renvoza database.

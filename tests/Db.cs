@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using DBAdapte;
+
+namespace renvoZa.Tests
+{
+    /// <summary>Rows that a test makes for itself, through the same adapter the jobs use.</summary>
+    static class Db
+    {
+        public static DBAdapter Main { get { return YshGrid.GetCurrDBManager().GetDBAdapter("ConnMain"); } }
+
+        public static int Exec(string sql, params object[] args) { return Main.ExecuteCommand(Main.GetSQL(sql, args)); }
+
+        public static string Id(string sql, params object[] args) { return Main.ExecuteInsertCommandGetID(Main.GetSQL(sql, args)).ToString(); }
+
+        public static string Single(string sql, params object[] args) { return (Main.GetSingleValue(Main.GetSQL(sql, args)) ?? "").ToString(); }
+
+        /// <summary>A new station with the given name and the given number of bays.</summary>
+        public static string Station(string name, int bays = 0)
+        {
+            string id = Id("INSERT INTO station(staname) VALUES ('{0}') RETURNING staid", name);
+            for (int i = 1; i <= bays; i++) Exec("INSERT INTO space(staid, spacename) VALUES ('{0}', '{1}')", id, "bay" + i);
+            return id;
+        }
+    }
+}
