@@ -54,11 +54,46 @@ CREATE TABLE station (
     comstanum   text NOT NULL DEFAULT '',
     type1 text NOT NULL DEFAULT '', type2 text NOT NULL DEFAULT '',
     type3 text NOT NULL DEFAULT '', type4 text NOT NULL DEFAULT '',
-    area        text NOT NULL DEFAULT ''
+    area        text NOT NULL DEFAULT '',
+    isfocus     text NOT NULL DEFAULT '1',  -- 1: in service
+    importstate text NOT NULL DEFAULT '0',  -- 1: point table imported
+    iscarding   text NOT NULL DEFAULT '0',  -- 2: being carded
+    emsstaid    text NOT NULL DEFAULT '',   -- the joined EMS station
+    deptid      text NOT NULL DEFAULT '',
+    usernum     integer,
+    clientip    text NOT NULL DEFAULT '',
+    createtime  timestamp NOT NULL DEFAULT now()
+);
+
+-- Workflow items of a station, each with its serial code yyyyMMdd-NNN.
+CREATE TABLE sta_flow (
+    chartid    text NOT NULL,
+    staid      integer NOT NULL,
+    serialcode text NOT NULL
 );
 
 CREATE TABLE space (
     spaceid   serial PRIMARY KEY,
     staid     integer NOT NULL,
-    spacename text NOT NULL DEFAULT ''
+    spacename text NOT NULL DEFAULT '',
+    volid     text NOT NULL DEFAULT '',
+    stid      text NOT NULL DEFAULT ''      -- bay type
+);
+
+-- Base codes.
+CREATE TABLE voltage (
+    volid   integer PRIMARY KEY,
+    volname text NOT NULL
+);
+
+CREATE TABLE factory (
+    factoryid   serial PRIMARY KEY,
+    factoryname text NOT NULL
+);
+
+CREATE TABLE devmodel (
+    devmodid  serial PRIMARY KEY,
+    dtid      text NOT NULL,                -- device type
+    factoryid integer NOT NULL,
+    modelname text NOT NULL
 );

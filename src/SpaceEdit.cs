@@ -567,7 +567,7 @@ namespace renvoZa
         public Dictionary<string, string> GetVoltage()
         {
             Dictionary<string, string> dicVoltage = new Dictionary<string, string>();
-            List<List<string>> lsSpaceType = DbAssist.GetDataListEx("BaseDataSql", "GetVoltage");
+            List<List<string>> lsSpaceType = DbAssist.GetDataListEx("BaseDataSql.xml", "GetVoltage");
             // The "kV" suffix is stripped from the key, so "220kV" becomes "220". Duplicate
             // voltages throw.
             lsSpaceType.ForEach((List<string> arrVoltage) => dicVoltage.Add(arrVoltage[1].Replace("kV", ""), arrVoltage[0]));

@@ -21,7 +21,7 @@ namespace DBAdapte
             DBAdapter db;
             if (!adapters.TryGetValue(name, out db))
             {
-                ConnectionStringSettings cs = ConfigurationManager.ConnectionStrings[name];
+                ConnectionStringSettings cs = FreeGrid.ConfigHelper.ConnectionStrings[name];
                 if (cs == null) throw new ConfigurationErrorsException("No connection string " + name);
                 adapters[name] = db = new DBAdapter(cs.ConnectionString);
             }

@@ -6,15 +6,21 @@ using System.Web.UI;
 
 namespace FreeGrid
 {
+    /// <summary>Web.config, read once: under Mono, System.Web takes the configuration over once a request object
+    /// exists, and outside a web host (tests) it then reads nothing.</summary>
     public static class ConfigHelper
     {
-        /// <summary>A key of appSettings.</summary>
-        public static string GetConfig(string key) { return ConfigurationManager.AppSettings[key]; }
+        static readonly NameValueCollection appSettings = ConfigurationManager.AppSettings;
+        static readonly NameValueCollection config = (NameValueCollection)ConfigurationManager.GetSection("Config");
+        internal static readonly ConnectionStringSettingsCollection ConnectionStrings = ConfigurationManager.ConnectionStrings;
 
-        /// <summary>A key of a NameValueSectionHandler section, e.g. &lt;Config&gt;.</summary>
+        /// <summary>A key of appSettings.</summary>
+        public static string GetConfig(string key) { return appSettings[key]; }
+
+        /// <summary>A key of a NameValueSectionHandler section: &lt;Config&gt;.</summary>
         public static string GetConfig(string section, string key)
         {
-            var s = ConfigurationManager.GetSection(section) as NameValueCollection;
+            var s = section == "Config" ? config : ConfigurationManager.GetSection(section) as NameValueCollection;
             return s == null ? null : s[key];
         }
     }

@@ -1,0 +1,32 @@
+using System.IO;
+using System.Web;
+using System.Web.SessionState;
+
+namespace renvoZa.Tests
+{
+    /// <summary>A request of the web app, with the sign-in cookie and a session, as AjaxPage gets it.</summary>
+    static class Web
+    {
+        public static HttpContext Request(string login)
+        {
+            FreeGrid.ConfigHelper.GetConfig("AreaName");   // Web.config is read before System.Web takes it over
+            HttpContext.Current = null;                      // outside a host, System.Web reads its settings only then
+            var request = new HttpRequest("ajax.ashx", "http://127.0.0.1/ajax.ashx", "");
+            if (login != null) request.Cookies.Add(new HttpCookie("ysh_jwt", login));
+            var ctx = new HttpContext(request, new HttpResponse(new StringWriter()));
+            SessionStateUtility.AddHttpSessionStateToContext(ctx, new HttpSessionStateContainer("test",
+                new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,
+                HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            HttpContext.Current = ctx;
+            return ctx;
+        }
+
+        /// <summary>A request of a user that AjaxPage has signed in.</summary>
+        public static HttpContext SignedIn(string login)
+        {
+            HttpContext ctx = Request(login);
+            AjaxPage.Login(ctx);
+            return ctx;
+        }
+    }
+}
