@@ -14,6 +14,11 @@ namespace FreeGrid
         static readonly NameValueCollection config = (NameValueCollection)ConfigurationManager.GetSection("Config");
         internal static readonly ConnectionStringSettingsCollection ConnectionStrings = ConfigurationManager.ConnectionStrings;
 
+        static ConfigHelper() { }
+
+        /// <summary>Reads Web.config now; the stand-ins call it before they touch System.Web.</summary>
+        internal static void Load() { }
+
         /// <summary>A key of appSettings.</summary>
         public static string GetConfig(string key) { return appSettings[key]; }
 

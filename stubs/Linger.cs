@@ -33,6 +33,8 @@ namespace Linger.Common
     /// <summary>The web app's folder: the request's app path, else the folder the program runs from.</summary>
     public static class AppPath
     {
+        static AppPath() { FreeGrid.ConfigHelper.Load(); }
+
         public static string Root
         {
             get { return HttpRuntime.AppDomainAppPath ?? AppDomain.CurrentDomain.BaseDirectory; }

@@ -10,6 +10,8 @@ public static class YshGrid
     [ThreadStatic] static DBManager threadManager;
     static readonly Dictionary<Type, object> caches = new Dictionary<Type, object>();
 
+    static YshGrid() { FreeGrid.ConfigHelper.Load(); }
+
     /// <summary>One manager per request, or per thread outside a request.</summary>
     public static DBManager GetCurrDBManager()
     {

@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using DBAdapte;
 
+// The tests share one database and System.Web's request state, so they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace renvoZa.Tests
 {
     /// <summary>Rows that a test makes for itself, through the same adapter the jobs use.</summary>

@@ -9,7 +9,7 @@ namespace renvoZa.Tests
     {
         public static HttpContext Request(string login)
         {
-            FreeGrid.ConfigHelper.GetConfig("AreaName");   // Web.config is read before System.Web takes it over
+            YshGrid.GetCurrDBManager();                      // Web.config is read before System.Web takes it over
             HttpContext.Current = null;                      // outside a host, System.Web reads its settings only then
             var request = new HttpRequest("ajax.ashx", "http://127.0.0.1/ajax.ashx", "");
             if (login != null) request.Cookies.Add(new HttpCookie("ysh_jwt", login));
