@@ -9,7 +9,7 @@ psql_() { su postgres -c "psql -v ON_ERROR_STOP=1 -q $*"; }
 psql_ "-tAc \"SELECT 1 FROM pg_roles WHERE rolname='renvoza'\"" | grep -q 1 ||
     psql_ "-c \"CREATE ROLE renvoza LOGIN PASSWORD 'renvoza'\""
 for db in renvoza ems; do
-    [ "$1" = --fresh ] && psql_ "-c 'DROP DATABASE IF EXISTS $db'"
+    [ "$1" = --fresh ] && psql_ "-c 'DROP DATABASE IF EXISTS $db WITH (FORCE)'"
     if ! psql_ "-tAc \"SELECT 1 FROM pg_database WHERE datname='$db'\"" | grep -q 1; then
         psql_ "-c 'CREATE DATABASE $db OWNER renvoza'"
         if [ $db = renvoza ]; then files="schema.sql data.sql"; else files="ems.sql"; fi
