@@ -73,17 +73,283 @@ CREATE TABLE sta_flow (
 );
 
 CREATE TABLE space (
-    spaceid   serial PRIMARY KEY,
+    spaceid        serial PRIMARY KEY,
+    spacenum       text NOT NULL DEFAULT '',   -- bay name, e.g. 2211 or #1主变
+    staid          integer NOT NULL,
+    volid          text NOT NULL DEFAULT '0',
+    line           text NOT NULL DEFAULT '0',
+    stid           text NOT NULL DEFAULT '0',  -- bay type
+    attribute      text NOT NULL DEFAULT '1',  -- 1: in use, else a backup bay
+    remark         text NOT NULL DEFAULT '',
+    p_id           integer NOT NULL DEFAULT 0, -- parent bay (transformer, string)
+    maintransvol   text NOT NULL DEFAULT '',
+    generatrix     text NOT NULL DEFAULT '',
+    switchnum      text NOT NULL DEFAULT '',
+    switchnum2     text NOT NULL DEFAULT '',
+    lowsideswitch  text NOT NULL DEFAULT '',
+    lowsidevoltage text NOT NULL DEFAULT '',
+    spacetemplet_id text NOT NULL DEFAULT '',  -- the bay it was copied from
+    spacenum1      text NOT NULL DEFAULT '',
+    spaceidx       integer NOT NULL DEFAULT 0,
+    isdismiss      text NOT NULL DEFAULT '0'   -- 1: dismissed in carding
+);
+
+CREATE TABLE device (
+    deciid     serial PRIMARY KEY,
+    spaceid    integer NOT NULL,
+    dnname     text NOT NULL DEFAULT '',
+    dtid       text NOT NULL DEFAULT '0',      -- device type
+    venid      text NOT NULL DEFAULT '0',      -- factory
+    devmodid   text NOT NULL DEFAULT '0',
+    isdiscard  text NOT NULL DEFAULT '0',
+    devmodel   text NOT NULL DEFAULT '',
+    isonline   text NOT NULL DEFAULT '0',
+    rulename   text NOT NULL DEFAULT '',       -- naming template
+    tempid     text NOT NULL DEFAULT '',       -- the device it was copied from
+    switchnum  text NOT NULL DEFAULT '',
+    mainst     text NOT NULL DEFAULT '',
+    altertime  timestamp NOT NULL DEFAULT now()
+);
+
+CREATE TABLE device_principle (
+    deciid integer NOT NULL,
+    prinid integer NOT NULL
+);
+
+-- Background build tasks of bays. state: 0 queued, 1 executing, 2 executed.
+CREATE TABLE space_task (
+    execid    serial PRIMARY KEY,
+    spaceid   text NOT NULL,                   -- '' when the bay's insert failed
+    exectype  integer NOT NULL,
+    exectime  timestamp NOT NULL,
+    execarg   text NOT NULL DEFAULT '',
+    itemid    text NOT NULL DEFAULT '',
+    carding   text NOT NULL DEFAULT '0',
+    state     integer NOT NULL DEFAULT 0
+);
+
+-- Generated signals. Bay and station signals: kind YX, YK, YKDK, YC, YT (station signals have spaceid 0).
+CREATE TABLE sig_space (
+    sigid     serial PRIMARY KEY,
+    kind      text NOT NULL,
     staid     integer NOT NULL,
-    spacename text NOT NULL DEFAULT '',
-    volid     text NOT NULL DEFAULT '',
-    stid      text NOT NULL DEFAULT ''      -- bay type
+    spaceid   integer NOT NULL DEFAULT 0,
+    ruleid    text NOT NULL DEFAULT '',
+    name      text NOT NULL DEFAULT '',
+    rule      text NOT NULL DEFAULT '',        -- the naming template the name was made from
+    content   text NOT NULL DEFAULT '',
+    d5000desc text NOT NULL DEFAULT '',
+    model     text NOT NULL DEFAULT '',
+    sigtype   text NOT NULL DEFAULT '',
+    usernum   text NOT NULL DEFAULT '',
+    idx       integer NOT NULL DEFAULT 0,
+    numpw     text NOT NULL DEFAULT '',
+    spvoltage text NOT NULL DEFAULT '',
+    direct    text NOT NULL DEFAULT '',
+    comstanum text NOT NULL DEFAULT '',
+    channel   text NOT NULL DEFAULT '',
+    relaid    text NOT NULL DEFAULT ''         -- YK: the YX signal it belongs to
+);
+
+-- Device signals: kind ORI, DEV, END, MAIN (the YX levels, each linked to the level above), ALERT, YC, YK, YKDK,
+-- YT, YCOL (online measurement).
+CREATE TABLE sig_device (
+    sigid       serial PRIMARY KEY,
+    kind        text NOT NULL,
+    deciid      integer NOT NULL,
+    spaceid     integer NOT NULL DEFAULT 0,
+    staid       integer NOT NULL DEFAULT 0,
+    ruleid      text NOT NULL DEFAULT '',
+    name        text NOT NULL DEFAULT '',
+    rule        text NOT NULL DEFAULT '',      -- the stored template (encrypted for the YX levels and ALERT)
+    d5000desc   text NOT NULL DEFAULT '',
+    linkid      integer,                       -- the signal of the level above
+    sigtype     text NOT NULL DEFAULT '',
+    warnlevel   text NOT NULL DEFAULT '',
+    iflocation  integer NOT NULL DEFAULT 0,
+    explainflag text NOT NULL DEFAULT '0',
+    explain     text NOT NULL DEFAULT '',
+    remark      text NOT NULL DEFAULT '',
+    alertname   text NOT NULL DEFAULT '',
+    template2   text NOT NULL DEFAULT '',
+    usernum     text NOT NULL DEFAULT '',
+    idx         integer NOT NULL DEFAULT 0
+);
+
+-- Standard signals: kind SPACE (bay), MAIN, YC, YK, YT (device), STATION.
+CREATE TABLE sig_standard (
+    stanid     serial PRIMARY KEY,
+    kind       text NOT NULL,
+    staid      integer NOT NULL,
+    spaceid    integer NOT NULL DEFAULT 0,
+    deciid     integer NOT NULL DEFAULT 0,
+    ruleid     text NOT NULL DEFAULT '',
+    definition text NOT NULL DEFAULT '',
+    rule       text NOT NULL DEFAULT '',
+    objsource  text NOT NULL DEFAULT '',
+    sigtype    text NOT NULL DEFAULT '',
+    warnlevel  text NOT NULL DEFAULT '',
+    convpara   text NOT NULL DEFAULT '0',
+    signalcode text NOT NULL DEFAULT '',
+    selfcheck  integer NOT NULL DEFAULT 0,
+    dt         text NOT NULL DEFAULT '',
+    idx        integer NOT NULL DEFAULT 0
 );
 
 -- Base codes.
 CREATE TABLE voltage (
     volid   integer PRIMARY KEY,
     volname text NOT NULL
+);
+
+CREATE TABLE line (
+    lineid   integer PRIMARY KEY,
+    linename text NOT NULL
+);
+
+CREATE TABLE stationtype (
+    sttypeid   integer PRIMARY KEY,
+    sttypename text NOT NULL                   -- 智能 marks a smart station
+);
+
+-- Bay types; kind: '' plain, main (transformer), chuan (breaker string), son (child of those), qt (other).
+CREATE TABLE spacetype (
+    stid   integer PRIMARY KEY,
+    stname text NOT NULL,
+    kind   text NOT NULL DEFAULT ''
+);
+
+-- The plain bay types that may be added at a voltage and line (line 0: any).
+CREATE TABLE spacetype_vol (
+    stid   integer NOT NULL,
+    volid  text NOT NULL,
+    lineid text NOT NULL DEFAULT '0'
+);
+
+-- The child bays of a transformer at a voltage and line (line 0: any).
+CREATE TABLE main_son (
+    volid  text NOT NULL,
+    lineid text NOT NULL DEFAULT '0',
+    stid   integer NOT NULL,
+    ord    integer NOT NULL
+);
+
+-- The devices a bay type gets ('0': any voltage, line or attribute; smart: 0 plain, 1 smart station).
+CREATE TABLE spacetype_dev (
+    stid      text NOT NULL,
+    volid     text NOT NULL DEFAULT '0',
+    lineid    text NOT NULL DEFAULT '0',
+    attr      text NOT NULL DEFAULT '0',
+    smart     text NOT NULL DEFAULT '0',
+    dtid      text NOT NULL,
+    isonline  text NOT NULL DEFAULT '0',
+    ord       integer NOT NULL DEFAULT 0,
+    nametemplate text NOT NULL DEFAULT ''
+);
+
+-- Device types; dt is the device kind whose rules the type uses.
+CREATE TABLE devicetype (
+    dtid   integer PRIMARY KEY,
+    dtname text NOT NULL,
+    dt     text NOT NULL
+);
+
+CREATE TABLE signaltype (
+    sigtypeid   integer PRIMARY KEY,
+    sigtypename text NOT NULL
+);
+
+CREATE TABLE warnlevel (
+    levelid   integer PRIMARY KEY,
+    levelname text NOT NULL
+);
+
+-- Placeholders of the naming templates and the bay or device value each stands for.
+CREATE TABLE rule_config (
+    placeholder text PRIMARY KEY,
+    datakey     text NOT NULL
+);
+
+-- The rule set (OtherID) a device kind and model use at a voltage and bay type ('0': any); groupkey groups the
+-- principle options.
+CREATE TABLE devmod_other (
+    otherid  text NOT NULL,
+    dt       text NOT NULL,
+    devmodid text NOT NULL DEFAULT '0',
+    volid    text NOT NULL DEFAULT '0',
+    stid     text NOT NULL DEFAULT '0',
+    groupkey text NOT NULL DEFAULT ''
+);
+
+-- Principle options (原理) of a rule set, with the voltage whose rules they add.
+CREATE TABLE principle (
+    prinid   serial PRIMARY KEY,
+    otherid  text NOT NULL,
+    prinname text NOT NULL,
+    groupkey text NOT NULL DEFAULT '',
+    volid    text NOT NULL DEFAULT ''
+);
+
+-- Bay signal rules: kind YX. signalcode is the template of the self-check standard signal's code.
+CREATE TABLE rule_space (
+    ruleid     serial PRIMARY KEY,
+    kind       text NOT NULL DEFAULT 'YX',
+    volid      text NOT NULL,
+    stid       text NOT NULL,
+    lineid     text NOT NULL DEFAULT '0',
+    template   text NOT NULL,
+    signum     text NOT NULL DEFAULT '',
+    content    text NOT NULL DEFAULT '',
+    model      text NOT NULL DEFAULT '',
+    sigtype    text NOT NULL DEFAULT '',
+    numpw      text NOT NULL DEFAULT '',
+    spvoltage  text NOT NULL DEFAULT '',
+    direct     text NOT NULL DEFAULT '',
+    signalcode text NOT NULL DEFAULT '',
+    stavol     text NOT NULL DEFAULT '0'
+);
+
+-- Device signal rules: kind ORI, DEV, END, MAIN, ALERT (templates encrypted), YC, YK, YKDK, YT, YCOL (plain).
+-- parentruleid: the rule of the level above (END of a DEV, MAIN of an END, YKDK of a YK); smart: '' any, 0, 1;
+-- vollist: ',220kV,' limits a rule to stations of those voltages ('' any).
+CREATE TABLE rule_device (
+    ruleid       serial PRIMARY KEY,
+    kind         text NOT NULL,
+    dt           text NOT NULL,
+    otherid      text NOT NULL DEFAULT '0',
+    prinvolid    text NOT NULL DEFAULT '',
+    smart        text NOT NULL DEFAULT '',
+    template     text NOT NULL,
+    vollist      text NOT NULL DEFAULT '',
+    sigtype      text NOT NULL DEFAULT '',
+    warnlevel    text NOT NULL DEFAULT '',
+    iflocation   integer NOT NULL DEFAULT 0,
+    parentruleid integer,
+    devdesc      text NOT NULL DEFAULT '',     -- ALERT: the device part of the name, encrypted
+    template2    text NOT NULL DEFAULT '',     -- YT: the second template
+    remark       text NOT NULL DEFAULT ''
+);
+
+-- Explanations of main signal rules ('0': any station voltage, bay voltage or line).
+CREATE TABLE signal_explain (
+    ruleid  text NOT NULL,
+    flag    text NOT NULL,
+    explain text NOT NULL,
+    stavol  text NOT NULL DEFAULT '0',
+    volid   text NOT NULL DEFAULT '0',
+    lineid  text NOT NULL DEFAULT '0'
+);
+
+-- D5000 (dispatch system) names: a token of the YX template and what replaces it, for a device rule set or a
+-- bay voltage and type, at a station voltage ('0': any).
+CREATE TABLE d5000_config (
+    kind        text NOT NULL,                 -- DEVICE or SPACE
+    otherid     text NOT NULL DEFAULT '0',
+    volid       text NOT NULL DEFAULT '0',
+    stid        text NOT NULL DEFAULT '0',
+    stavol      text NOT NULL DEFAULT '0',
+    token       text NOT NULL,
+    replacement text NOT NULL                  -- DEVICE: normal&&location
 );
 
 CREATE TABLE factory (

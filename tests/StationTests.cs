@@ -57,8 +57,8 @@ namespace renvoZa.Tests
         public void GetVoltage_maps_the_names_without_kV_to_their_ids()
         {
             var vol = new SpaceEdit().GetVoltage();
-            Assert.Equal("2", vol["220"]);
-            Assert.Equal("6", vol["主变"]);
+            Assert.Equal("12", vol["220"]);
+            Assert.Equal("20", vol["主变"]);
         }
 
         [Fact]

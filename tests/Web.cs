@@ -21,6 +21,14 @@ namespace renvoZa.Tests
             return ctx;
         }
 
+        /// <summary>A request of the test user "tester" (a system unit's user), signed in.</summary>
+        public static HttpContext Tester()
+        {
+            Db.Exec("INSERT INTO sys_dept VALUES (900, '测试单位', '测试', '9', NULL) ON CONFLICT DO NOTHING");
+            Db.Exec("INSERT INTO sys_user(userid, username, deptid) VALUES ('tester', '测试员', '900') ON CONFLICT DO NOTHING");
+            return SignedIn("tester");
+        }
+
         /// <summary>A request of a user that AjaxPage has signed in.</summary>
         public static HttpContext SignedIn(string login)
         {

@@ -813,7 +813,7 @@ namespace renvoZa.YaoXin {
                 // description, and bAddHead is ignored; otherwise it takes two.
                 if (d5000 != null)
                 {
-                    string strDesc = GetD5000Desc(d5000, sigType, sSigName, strRuleContentTrans);
+                    string strDesc = dicDevice[strDevId].GetD5000Desc(d5000, sigType, strSigId, sSigName, strRuleContentTrans);
                     lstSql.Add(db.GetSQL(strUpdateSql, strSigId, sSigName, strDesc));
                 }
                 else
