@@ -107,9 +107,10 @@ namespace renvoZa.Tests
             Web.Tester();
             string sta = Station();
             string bay = SpaceEdit.InsertSpace("2213", "30", sta, "12", false).ToString();
-            SpaceBackEdit.Execute(new[] { bay });
-            Web.Tester();
             string bay2 = SpaceEdit.InsertSpace("2214", "30", sta, "12", false).ToString();
+            SpaceBackEdit.Execute(new[] { bay, bay2 });
+            Web.Tester();
+            SpaceBackEdit.AddTask(bay2, SpaceBackEdit.ExecType.eRefreshSignal, true, "");
 
             SpaceEdit.DeleteSpace(bay, sta, false, "2213");
             Assert.Equal("0|0|0", Db.Single("SELECT (SELECT count(*) FROM space WHERE spaceid = '{0}') || '|' || " +
@@ -117,8 +118,10 @@ namespace renvoZa.Tests
 
             SpaceEdit.DeleteSpace(bay2, sta, true, "2214");
             Assert.Equal("1", Db.Single("SELECT isdismiss FROM space WHERE spaceid = '{0}'", bay2));
-            Assert.Equal("", Tasks(bay2));
+            Assert.Equal("0/2", Tasks(bay2));
             string spare = SpaceEdit.GetDeciid("0", sta);
+            Assert.Equal("0|10", Db.Single("SELECT (SELECT count(*) FROM sig_device WHERE spaceid = '{0}') || '|' || " +
+                "(SELECT count(*) FROM sig_device WHERE deciid = '{1}')", bay2, spare));
             Assert.Equal(spare, SpaceEdit.GetDeciid("0", sta));
             Assert.Equal("99", Db.Single("SELECT s.stid FROM device d JOIN space s ON s.spaceid = d.spaceid WHERE d.deciid = '{0}'", spare));
         }
