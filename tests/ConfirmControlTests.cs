@@ -9,7 +9,7 @@ namespace renvoZa.Tests
         {
             string sta = Db.Station("确认站");
             Assert.Equal("1", ConfirmControl.GetConfirmState("GetStationInfo", sta));
-            Assert.Equal("0", ConfirmControl.GetConfirmState("GetStationInfo", "-1"));
+            Assert.Equal("0", ConfirmControl.GetConfirmState("GetStationInfo", "999999"));
         }
 
         [Fact]
@@ -18,7 +18,7 @@ namespace renvoZa.Tests
             string sta = Db.Station("确认删除站", 2);
             Assert.Equal("2", ConfirmControl.ConfirmIt("DelSpaceByStaId", sta));
             Assert.Equal("0", Db.Single("SELECT count(*) FROM space WHERE staid = '{0}'", sta));
-            Assert.Equal("0", ConfirmControl.ConfirmIt("DelSpaceByStaId", "-1"));
+            Assert.Equal("0", ConfirmControl.ConfirmIt("DelSpaceByStaId", "999999"));
         }
     }
 }
