@@ -19,14 +19,14 @@ INSERT INTO spacetype_vol(stid, volid, lineid) VALUES (30, '12', '0'), (31, '12'
 
 INSERT INTO main_son(volid, lineid, stid, ord) VALUES ('20', '0', 41, 1), ('20', '0', 42, 2), ('20', '0', 43, 3), ('20', '0', 44, 4);
 
-INSERT INTO devicetype(dtid, dtname, dt) VALUES (5, '断路器', '5'), (6, '线路保护', '6'), (7, '主变本体', '7');
+INSERT INTO devicetype(dtid, dtname, dt) VALUES (368, '断路器', '368'), (6, '线路保护', '6'), (392, '主变本体', '392');
 
 INSERT INTO spacetype_dev(stid, volid, lineid, attr, smart, dtid, isonline, ord, nametemplate) VALUES
-    ('30', '0', '0', '0', '0', '5', '1', 1, '{间隔编号}断路器'),
+    ('30', '0', '0', '0', '0', '368', '1', 1, '{间隔编号}断路器'),
     ('30', '0', '0', '0', '0', '6', '0', 2, '{间隔编号}线路保护'),
-    ('51', '0', '0', '0', '0', '5', '0', 1, '{开关编号}断路器'),
-    ('52', '0', '0', '0', '0', '5', '0', 1, '{开关编号}断路器'),
-    ('41', '0', '0', '0', '0', '7', '0', 1, '{主变编号}本体');
+    ('51', '0', '0', '0', '0', '368', '0', 1, '{开关编号}断路器'),
+    ('52', '0', '0', '0', '0', '368', '0', 1, '{开关编号}断路器'),
+    ('41', '0', '0', '0', '0', '392', '0', 1, '{主变编号}本体');
 
 INSERT INTO signaltype(sigtypeid, sigtypename) VALUES (1, '事故'), (2, '异常'), (3, '变位'), (4, '越限'), (5, '告知');
 
@@ -36,24 +36,36 @@ INSERT INTO rule_config(placeholder, datakey) VALUES
     ('{间隔编号}', 'SpaceNum'), ('{电压}', 'Voltage'), ('{开关编号}', 'Switch'), ('{设备编号}', 'DevNum'),
     ('{设备型号}', 'DevModel'), ('{母线}', 'Generatrix2'), ('{主变编号}', 'MainNum'), ('{主变电压}', 'MainVol');
 
-INSERT INTO devmod_other(otherid, dt, devmodid, volid, stid) VALUES ('1', '5', '0', '0', '0'), ('1', '5', '5', '0', '0');
+INSERT INTO devmod_other(otherid, dt, devmodid, volid, stid, groupkey) VALUES
+    ('1', '368', '0', '0', '0', ''), ('1', '368', '368', '0', '0', ''),
+    ('11', '368', '0', '0', '0', '操作机构'), ('21', '392', '0', '0', '0', '冷却方式');
+
+-- Principle options; a voltage adds the principle rules of that voltage (prinvolid of rule_device).
+INSERT INTO principle(prinid, otherid, prinname, groupkey, volid) VALUES
+    (1, '11', '断路器弹簧机构', '操作机构', ''), (2, '11', '断路器液压机构', '操作机构', '12'),
+    (3, '21', '强油循环', '冷却方式', ''), (4, '21', '自然油循环', '冷却方式', '');
+ALTER SEQUENCE principle_prinid_seq RESTART WITH 101;
 
 INSERT INTO rule_space(ruleid, volid, stid, template, signum, content, model, sigtype, signalcode) VALUES
     (1, '12', '30', '{电压}{间隔编号}线路保护动作', '1', '保护动作', 'BH', '1', '{间隔编号}_01'),
     (2, '12', '30', '{电压}{间隔编号}控制回路断线', '2', '控制回路断线', 'KZ', '2', '{间隔编号}_02');
+-- Station-level standard signals.
+INSERT INTO rule_space(ruleid, kind, volid, stid, template, model, sigtype, signalcode) VALUES
+    (3, 'STA', '0', '0', '全站事故总信号', 'SG', '1', 'STA_01');
 ALTER SEQUENCE rule_space_ruleid_seq RESTART WITH 101;
 
-INSERT INTO rule_device(ruleid, kind, dt, otherid, template, sigtype, warnlevel, parentruleid, template2, remark) VALUES
-    (1, 'MAIN', '5', '1', 'U98m5GKiV51SrS/OGAnCJv56qHX1AtxXsFyWWJ8=', '3', '3', NULL, '', '断路器分合'),
-    (2, 'END', '5', '1', 'U98m5GKiV51SrS/OGAnCJv56qHX1AtxWnHW8cpY=', '3', '', 1, '', ''),
-    (3, 'DEV', '5', '1', 'U94e1lyiRI5BvjzdCxrSMM1FnWI=', '3', '', 2, '', ''),
-    (4, 'ORI', '5', '1', 'U94e1lyiRI5BvjzdCxrSMM1FnWLhAdJaglo=', '3', '', 3, '', ''),
-    (5, 'ALERT', '5', '1', 'U94e1lyiRI5BvjzdCxrRLf92m1/fKsJFqGatSIwM2AY=', '2', '2', NULL, '', ''),
-    (6, 'YC', '5', '1', '{设备编号}电流', '4', '', NULL, '', ''),
-    (7, 'YKDK', '5', '1', '{间隔编号}', '', '', NULL, '', ''),
-    (8, 'YK', '5', '1', '{设备编号}遥控', '', '', 7, '', ''),
-    (9, 'YT', '5', '1', '{设备编号}档位调节', '', '', NULL, '{设备编号}档位', ''),
-    (10, 'YCOL', '5', '1', '{设备编号}SF6压力', '4', '', NULL, '', '');
+INSERT INTO rule_device(ruleid, kind, dt, otherid, prinvolid, template, sigtype, warnlevel, parentruleid, template2, remark) VALUES
+    (1, 'MAIN', '368', '1', '', 'U98m5GKiV51SrS/OGAnCJv56qHX1AtxXsFyWWJ8=', '3', '3', NULL, '', '断路器分合'),
+    (2, 'END', '368', '1', '', 'U98m5GKiV51SrS/OGAnCJv56qHX1AtxWnHW8cpY=', '3', '', 1, '', ''),
+    (3, 'DEV', '368', '1', '', 'U94e1lyiRI5BvjzdCxrSMM1FnWI=', '3', '', 2, '', ''),
+    (4, 'ORI', '368', '1', '', 'U94e1lyiRI5BvjzdCxrSMM1FnWLhAdJaglo=', '3', '', 3, '', ''),
+    (5, 'ALERT', '368', '1', '', 'U94e1lyiRI5BvjzdCxrRLf92m1/fKsJFqGatSIwM2AY=', '2', '2', NULL, '', ''),
+    (6, 'YC', '368', '1', '', '{设备编号}电流', '4', '', NULL, '', ''),
+    (7, 'YKDK', '368', '1', '', '{间隔编号}', '', '', NULL, '', ''),
+    (8, 'YK', '368', '1', '', '{设备编号}遥控', '', '', 7, '', ''),
+    (9, 'YT', '368', '1', '', '{设备编号}档位调节', '', '', NULL, '{设备编号}档位', ''),
+    (10, 'YCOL', '368', '1', '', '{设备编号}SF6压力', '4', '', NULL, '', ''),
+    (11, 'MAIN', '368', '0', '12', 'U98m5GKiV51SrS/OGAnCJv56qHX1AtxVvWWtULIx4g2IMu1xiW0=', '2', '2', NULL, '', '液压机构');
 ALTER SEQUENCE rule_device_ruleid_seq RESTART WITH 101;
 
 INSERT INTO d5000_config(kind, otherid, volid, stid, stavol, token, replacement) VALUES

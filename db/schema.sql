@@ -78,7 +78,7 @@ CREATE TABLE space (
     staid          integer NOT NULL,
     volid          text NOT NULL DEFAULT '0',
     line           text NOT NULL DEFAULT '0',
-    stid           text NOT NULL DEFAULT '0',  -- bay type
+    stid           integer NOT NULL DEFAULT 0, -- bay type
     attribute      text NOT NULL DEFAULT '1',  -- 1: in use, else a backup bay
     remark         text NOT NULL DEFAULT '',
     p_id           integer NOT NULL DEFAULT 0, -- parent bay (transformer, string)
@@ -290,7 +290,7 @@ CREATE TABLE principle (
     volid    text NOT NULL DEFAULT ''
 );
 
--- Bay signal rules: kind YX. signalcode is the template of the self-check standard signal's code.
+-- Bay signal rules: kind YX, and STA for the station's standard signals. signalcode is the template of the self-check standard signal's code.
 CREATE TABLE rule_space (
     ruleid     serial PRIMARY KEY,
     kind       text NOT NULL DEFAULT 'YX',

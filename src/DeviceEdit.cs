@@ -235,8 +235,20 @@ namespace renvoZa
             dbAdapter.ExecuteHugeCommands(list, 200);
         }
 
+        /// <summary>
+        /// 修改设备：保存变化了的名称、类型和原理，再按输梳标志重新生成设备信号
+        /// </summary>
         public void UpdateDevice(object id, string dnname, string strDt, string strYL, bool bCarding, bool bCardingDevice)
         {
+            YaoXin.CDevice device = new YaoXin.CDevice(id.ToString());
+            if (!IsSameValue(device.DevNum, dnname) || !IsSameValue(device.DeviceTypeID, strDt))
+                DbAssist.ExecuteSqlEx("DeviceEditSql.xml", "UpdateDevice", id, dnname, strDt);
+            if (!IsSameValue(string.Join(",", DbAssist.GetDataEx("DeviceEditSql.xml", "GetDevicePrinciple", id)), strYL))
+                SaveDevicePrinciple(id.ToString(), strYL);
+
+            // 输梳模式下不生成设备信号，标准信号只在输梳设备时生成
+            new YaoXin.CDevice(id.ToString()).MakeSignal(!bCarding, !bCarding || bCardingDevice, false);
+            DbAssist.AddAuditLog(AuditLogType.Modify, string.Format("【修改设备】设备id：{0}；设备名称：{1}", id, dnname));
         }
 
         /// <summary>

@@ -381,12 +381,12 @@ namespace renvoZa.YaoXin
 
 
             string sql = d5000.GetYx(this);
-            DbAssist.ExecuteSqlEx("InsertSignalSql.xml", "InsertStationSig", StationID, sql, usernum);
-            DbAssist.ExecuteSqlEx("InsertSignalSql.xml", "InsertStationStanSig", new object[] { StationID });
+            DbAssist.ExecuteSqlEx("InsertSignalSql.xml", "DelStationSig", StationID, sql, usernum);
+            DbAssist.ExecuteSqlEx("InsertSignalSql.xml", "DelStationStanSig", new object[] { StationID });
 
             sql = d5000.GetYk("", "");
-            DbAssist.ExecuteSqlEx("InsertSignalSql.xml", "InsertYaoKongStaSig", new object[] { StationID, StationName, ComStaNum, ChannelNum, sql });
-            DbAssist.ExecuteSqlEx("InsertSignalSql.xml", "InsertYaoKongStaDKSig", new object[] { StationID });
+            DbAssist.ExecuteSqlEx("InsertSignalSql.xml", "DelYaoKongStaSig", new object[] { StationID, StationName, ComStaNum, ChannelNum, sql });
+            DbAssist.ExecuteSqlEx("InsertSignalSql.xml", "DelYaoKongStaDKSig", new object[] { StationID });
 
             DbAssist.ExecuteSqlEx("InsertSignalSql.xml", "UpdateStaYkSignalRela", StationID);
 
