@@ -71,3 +71,8 @@ ALTER SEQUENCE rule_device_ruleid_seq RESTART WITH 101;
 INSERT INTO d5000_config(kind, otherid, volid, stid, stavol, token, replacement) VALUES
     ('SPACE', '0', '12', '30', '0', '{电压}{间隔编号}', '{地区}.{站名}/{电压}.{间隔编号}'),
     ('DEVICE', '1', '0', '0', '0', '{间隔编号}断路器', '{地区}.{站名}/{电压}.{间隔编号}断路器&&{地区}.{站名}/{电压}.{间隔编号}断路器就地');
+
+-- Carding: the breaker's position signals by card key, replaced characters, names counted as the same.
+INSERT INTO carding_key(desckey, cardkey) VALUES ('断路器分合', '%断路器%合位'), ('断路器分合', '%断路器%分位');
+INSERT INTO carding_replace(search, replacement) VALUES ('开关', '断路器'), ('闸刀', '刀闸');
+INSERT INTO signal_similar(word, synonym) VALUES ('控制回路断线', '控回断线');

@@ -128,9 +128,12 @@ CREATE TABLE space_task (
     state     integer NOT NULL DEFAULT 0
 );
 
+-- Bay, station and device signals share one id sequence, so an id names one signal whichever table holds it.
+CREATE SEQUENCE sig_sigid_seq;
+
 -- Generated signals. Bay and station signals: kind YX, YK, YKDK, YC, YT (station signals have spaceid 0).
 CREATE TABLE sig_space (
-    sigid     serial PRIMARY KEY,
+    sigid     integer PRIMARY KEY DEFAULT nextval('sig_sigid_seq'),
     kind      text NOT NULL,
     staid     integer NOT NULL,
     spaceid   integer NOT NULL DEFAULT 0,
@@ -141,6 +144,8 @@ CREATE TABLE sig_space (
     d5000desc text NOT NULL DEFAULT '',
     model     text NOT NULL DEFAULT '',
     sigtype   text NOT NULL DEFAULT '',
+    warnlevel text NOT NULL DEFAULT '',
+    remark    text NOT NULL DEFAULT '',
     usernum   text NOT NULL DEFAULT '',
     idx       integer NOT NULL DEFAULT 0,
     numpw     text NOT NULL DEFAULT '',
@@ -154,7 +159,7 @@ CREATE TABLE sig_space (
 -- Device signals: kind ORI, DEV, END, MAIN (the YX levels, each linked to the level above), ALERT, YC, YK, YKDK,
 -- YT, YCOL (online measurement).
 CREATE TABLE sig_device (
-    sigid       serial PRIMARY KEY,
+    sigid       integer PRIMARY KEY DEFAULT nextval('sig_sigid_seq'),
     kind        text NOT NULL,
     deciid      integer NOT NULL,
     spaceid     integer NOT NULL DEFAULT 0,
@@ -194,6 +199,41 @@ CREATE TABLE sig_standard (
     selfcheck  integer NOT NULL DEFAULT 0,
     dt         text NOT NULL DEFAULT '',
     idx        integer NOT NULL DEFAULT 0
+);
+
+-- Carding (梳理): a field signal (YX of a bay or device) disposed against a standard signal, with the suggestion
+-- code of SpaceEdit.GetSuggest. sigid 0: no field signal; stanid 0: no standard signal.
+CREATE TABLE sig_rela (
+    relaid    serial PRIMARY KEY,
+    staid     integer NOT NULL,
+    sigid     integer NOT NULL DEFAULT 0,
+    stanid    integer NOT NULL DEFAULT 0,
+    signal    text NOT NULL DEFAULT '',
+    st        text NOT NULL DEFAULT '',
+    descr     text NOT NULL DEFAULT '',
+    priority  text NOT NULL DEFAULT '0',
+    suggestid text NOT NULL DEFAULT '',
+    remark    text NOT NULL DEFAULT '',
+    selfcheck integer NOT NULL DEFAULT 1
+);
+
+-- Carding rules: card keys (% any text) of a standard description key at a voltage and bay type ('0': any),
+-- characters replaced before matching, and names counted as the same.
+CREATE TABLE carding_key (
+    desckey text NOT NULL,
+    cardkey text NOT NULL,
+    volid   text NOT NULL DEFAULT '0',
+    stid    text NOT NULL DEFAULT '0'
+);
+
+CREATE TABLE carding_replace (
+    search      text PRIMARY KEY,
+    replacement text NOT NULL
+);
+
+CREATE TABLE signal_similar (
+    word    text NOT NULL,
+    synonym text NOT NULL
 );
 
 -- Base codes.
