@@ -55,6 +55,7 @@ CREATE TABLE station (
     type1 text NOT NULL DEFAULT '', type2 text NOT NULL DEFAULT '',
     type3 text NOT NULL DEFAULT '', type4 text NOT NULL DEFAULT '',
     area        text NOT NULL DEFAULT '',
+    rundate     text NOT NULL DEFAULT '',
     isfocus     text NOT NULL DEFAULT '1',  -- 1: in service
     importstate text NOT NULL DEFAULT '0',  -- 1: point table imported
     iscarding   text NOT NULL DEFAULT '0',  -- 2: being carded
@@ -91,7 +92,8 @@ CREATE TABLE space (
     spacetemplet_id text NOT NULL DEFAULT '',  -- the bay it was copied from
     spacenum1      text NOT NULL DEFAULT '',
     spaceidx       integer NOT NULL DEFAULT 0,
-    isdismiss      text NOT NULL DEFAULT '0'   -- 1: dismissed in carding
+    isdismiss      text NOT NULL DEFAULT '0',  -- 1: dismissed in carding
+    cimid          text NOT NULL DEFAULT ''    -- the bay's CIM id in the dispatch system
 );
 
 CREATE TABLE device (
@@ -153,7 +155,19 @@ CREATE TABLE sig_space (
     direct    text NOT NULL DEFAULT '',
     comstanum text NOT NULL DEFAULT '',
     channel   text NOT NULL DEFAULT '',
-    relaid    text NOT NULL DEFAULT ''         -- YK: the YX signal it belongs to
+    relaid    text NOT NULL DEFAULT '',        -- YK: the YX signal it belongs to
+    point       text NOT NULL DEFAULT '',      -- point number (YX/YC/YK/YT)
+    point2      text NOT NULL DEFAULT '',      -- YX: second point of a double-position signal
+    endpoint    text NOT NULL DEFAULT '',      -- YX: point of the end (后台) signal
+    mainpoint   text NOT NULL DEFAULT '',      -- YX: main point
+    lightplate  text NOT NULL DEFAULT '',      -- YX: 光字牌 1/0
+    delay       text NOT NULL DEFAULT '',
+    devtype     text NOT NULL DEFAULT '',      -- YX: 双位置, 单位置, ...
+    emssignalid text NOT NULL DEFAULT '',
+    opinion     text NOT NULL DEFAULT '',
+    unit        text NOT NULL DEFAULT '',      -- YC
+    overflow    text NOT NULL DEFAULT '',      -- YC 1/0
+    imported    integer NOT NULL DEFAULT 0     -- 1: imported (point table), not built from rules
 );
 
 -- Device signals: kind ORI, DEV, END, MAIN (the YX levels, each linked to the level above), ALERT, YC, YK, YKDK,
@@ -178,7 +192,19 @@ CREATE TABLE sig_device (
     alertname   text NOT NULL DEFAULT '',
     template2   text NOT NULL DEFAULT '',
     usernum     text NOT NULL DEFAULT '',
-    idx         integer NOT NULL DEFAULT 0
+    idx         integer NOT NULL DEFAULT 0,
+    point       text NOT NULL DEFAULT '',      -- point number (YX/YC/YK/YT)
+    point2      text NOT NULL DEFAULT '',      -- YX: second point of a double-position signal
+    endpoint    text NOT NULL DEFAULT '',      -- YX: point of the end (后台) signal
+    mainpoint   text NOT NULL DEFAULT '',      -- YX: main point
+    lightplate  text NOT NULL DEFAULT '',      -- YX: 光字牌 1/0
+    delay       text NOT NULL DEFAULT '',
+    devtype     text NOT NULL DEFAULT '',      -- YX: 双位置, 单位置, ...
+    emssignalid text NOT NULL DEFAULT '',
+    opinion     text NOT NULL DEFAULT '',
+    unit        text NOT NULL DEFAULT '',      -- YC
+    overflow    text NOT NULL DEFAULT '',      -- YC 1/0
+    imported    integer NOT NULL DEFAULT 0     -- 1: imported (point table), not built from rules
 );
 
 -- Standard signals: kind SPACE (bay), MAIN, YC, YK, YT (device), STATION.
@@ -403,3 +429,110 @@ CREATE TABLE devmodel (
     factoryid integer NOT NULL,
     modelname text NOT NULL
 );
+
+-- Work items (flows) of a station and the bays they edit.
+CREATE TABLE sig_item (
+    itemid     text PRIMARY KEY,
+    staid      integer NOT NULL,
+    monspeline text NOT NULL DEFAULT '0'       -- 1: the whole station
+);
+
+CREATE TABLE sig_item_space (
+    itemid  text NOT NULL,
+    spaceid integer NOT NULL
+);
+
+-- Versions of a station's point table: a record, and snapshots of its rows with the version id.
+CREATE TABLE sig_version (
+    versionid  serial PRIMARY KEY,
+    staid      integer NOT NULL,
+    itemid     text NOT NULL DEFAULT '',
+    nodeid     text NOT NULL DEFAULT '',
+    usernum    text NOT NULL DEFAULT '',
+    bigversion text NOT NULL DEFAULT '',
+    version    text NOT NULL DEFAULT '',
+    deptid     text NOT NULL DEFAULT '',
+    online     integer NOT NULL DEFAULT 0,
+    createtime timestamp NOT NULL DEFAULT now()
+);
+CREATE TABLE ver_space        (versionid integer NOT NULL, LIKE space);
+CREATE TABLE ver_device       (versionid integer NOT NULL, LIKE device);
+CREATE TABLE ver_sig_space    (versionid integer NOT NULL, LIKE sig_space);
+CREATE TABLE ver_sig_device   (versionid integer NOT NULL, LIKE sig_device);
+CREATE TABLE ver_sig_standard (versionid integer NOT NULL, LIKE sig_standard);
+CREATE TABLE ver_sig_rela     (versionid integer NOT NULL, LIKE sig_rela);
+
+-- The point tables as the lists read them: one row per YX, YC, YK, YT signal of a station (owner sta, space, dev in
+-- signalid), with the bay, device and code names. spacetype is the bay type's name, spacetypeid its id.
+CREATE VIEW v_yx AS
+SELECT CASE WHEN s.spaceid = 0 THEN 'sta_' ELSE 'space_' END || s.sigid AS signalid, s.sigid, s.staid, s.spaceid,
+       0 AS deciid, s.idx AS signalindex, 0 AS iflocation, coalesce(v.volname, '') AS voltage,
+       coalesce(t.stname, '') AS spacetype, coalesce(b.stid::text, '') AS spacetypeid, coalesce(b.spacenum, '') AS spacename,
+       '' AS devicetype, '' AS devicename, '' AS switchnum, '' AS rulename, '' AS devicesignal, '' AS endsignal,
+       s.name AS mainsignal, s.warnlevel, coalesce(w.levelname, '') AS warnleveldesc, s.sigtype AS signaltype, s.d5000desc,
+       s.remark, s.opinion, '' AS explain, s.point AS yxpoint, s.point2 AS yxpoint2, s.endpoint AS endyxpoint,
+       s.mainpoint AS mainyxpoint, s.lightplate, s.delay, s.devtype, s.emssignalid, s.ruleid, '' AS extendarea, s.imported
+FROM sig_space s LEFT JOIN space b ON b.spaceid = s.spaceid LEFT JOIN voltage v ON v.volid::text = b.volid
+     LEFT JOIN spacetype t ON t.stid = b.stid LEFT JOIN warnlevel w ON w.levelid::text = s.warnlevel
+WHERE s.kind = 'YX'
+UNION ALL
+SELECT 'dev_' || m.sigid, m.sigid, m.staid, m.spaceid, m.deciid, m.idx, m.iflocation, coalesce(v.volname, ''),
+       coalesce(t.stname, ''), coalesce(b.stid::text, ''), coalesce(b.spacenum, ''), coalesce(dt.dtname, ''), d.dnname,
+       d.switchnum, d.rulename,
+       coalesce((SELECT string_agg(x.name, ' ' ORDER BY x.sigid) FROM sig_device e JOIN sig_device x ON x.linkid = e.sigid
+                 WHERE e.linkid = m.sigid AND e.kind = 'END' AND x.kind = 'DEV' AND x.name <> ''), ''),
+       coalesce((SELECT string_agg(e.name, ' ' ORDER BY e.sigid) FROM sig_device e
+                 WHERE e.linkid = m.sigid AND e.kind = 'END' AND e.name <> ''), ''),
+       m.name, m.warnlevel, coalesce(w.levelname, ''), m.sigtype, m.d5000desc, m.remark, m.opinion, m.explain, m.point,
+       m.point2, m.endpoint, m.mainpoint, m.lightplate, m.delay, m.devtype, m.emssignalid, m.ruleid,
+       CASE dt.dtname WHEN '断路器' THEN '开关' WHEN '接地刀闸' THEN '地刀' WHEN '刀闸' THEN '刀闸' ELSE '' END, m.imported
+FROM sig_device m JOIN device d ON d.deciid = m.deciid LEFT JOIN space b ON b.spaceid = m.spaceid
+     LEFT JOIN voltage v ON v.volid::text = b.volid LEFT JOIN spacetype t ON t.stid = b.stid
+     LEFT JOIN devicetype dt ON dt.dtid::text = d.dtid LEFT JOIN warnlevel w ON w.levelid::text = m.warnlevel
+WHERE m.kind = 'MAIN';
+
+CREATE VIEW v_yc AS
+SELECT q.*, coalesce(v.volname, '') AS voltage, coalesce(t.stname, '') AS spacetype, coalesce(b.stid::text, '') AS spacetypeid,
+       coalesce(b.spacenum, '') AS spacename, coalesce(dt.dtname, '') AS devicetype
+FROM (SELECT CASE WHEN spaceid = 0 THEN 'sta_' ELSE 'space_' END || sigid AS signalid, sigid, kind, staid, spaceid,
+             0 AS deciid, idx AS signalindex, 0 AS iflocation, name AS signalname, unit, overflow, point AS ycpoint,
+             d5000desc, remark, opinion, ruleid, warnlevel, imported FROM sig_space WHERE kind = 'YC'
+      UNION ALL
+      SELECT 'dev_' || sigid, sigid, kind, staid, spaceid, deciid, idx, iflocation, name, unit, overflow, point, d5000desc,
+             remark, opinion, ruleid, warnlevel, imported FROM sig_device WHERE kind IN ('YC', 'YCOL')) q
+     LEFT JOIN space b ON b.spaceid = q.spaceid LEFT JOIN voltage v ON v.volid::text = b.volid
+     LEFT JOIN spacetype t ON t.stid = b.stid LEFT JOIN device d ON d.deciid = q.deciid
+     LEFT JOIN devicetype dt ON dt.dtid::text = d.dtid;
+
+-- Columns 0 to 15 in this order: the YK sheet of the export reads them by position.
+CREATE VIEW v_yk AS
+SELECT q.signalid, q.spaceid, q.endsignal, q.mainsignal, q.deciid, q.signalindex, q.iflocation, q.ykpoint,
+       coalesce(b.spacenum, '') AS spacename, coalesce(v.volname, '') AS voltage, coalesce(dt.dtname, '') AS devicetype,
+       q.d5000desc, coalesce(b.stid::text, '') AS spacetype, coalesce(t.stname, '') AS stname, q.remark, q.opinion,
+       q.sigid, q.staid, q.ruleid, q.imported
+FROM (SELECT CASE WHEN k.spaceid = 0 THEN 'sta_' ELSE 'space_' END || k.sigid AS signalid, k.sigid, k.staid, k.spaceid,
+             k.name AS endsignal,
+             coalesce((SELECT min(c.name) FROM sig_space c WHERE c.kind = 'YKDK' AND c.staid = k.staid
+                       AND c.spaceid = k.spaceid), '') AS mainsignal,
+             0 AS deciid, k.idx AS signalindex, 0 AS iflocation, k.point AS ykpoint, k.d5000desc, k.remark, k.opinion,
+             k.ruleid, k.imported FROM sig_space k WHERE k.kind = 'YK'
+      UNION ALL
+      SELECT 'dev_' || k.sigid, k.sigid, k.staid, k.spaceid, k.name, coalesce(c.name, ''), k.deciid, k.idx, k.iflocation,
+             k.point, k.d5000desc, k.remark, k.opinion, k.ruleid, k.imported
+      FROM sig_device k LEFT JOIN sig_device c ON c.sigid = k.linkid WHERE k.kind = 'YK') q
+     LEFT JOIN space b ON b.spaceid = q.spaceid LEFT JOIN voltage v ON v.volid::text = b.volid
+     LEFT JOIN spacetype t ON t.stid = b.stid LEFT JOIN device d ON d.deciid = q.deciid
+     LEFT JOIN devicetype dt ON dt.dtid::text = d.dtid;
+
+CREATE VIEW v_yt AS
+SELECT q.*, coalesce(v.volname, '') AS voltage, coalesce(t.stname, '') AS spacetype, coalesce(b.stid::text, '') AS spacetypeid,
+       coalesce(b.spacenum, '') AS spacename, coalesce(dt.dtname, '') AS devicetype
+FROM (SELECT CASE WHEN spaceid = 0 THEN 'sta_' ELSE 'space_' END || sigid AS signalid, sigid, staid, spaceid, 0 AS deciid,
+             idx AS signalindex, 0 AS iflocation, name AS endsignal, '' AS mainsignal, point AS ytpoint, d5000desc, remark,
+             opinion, ruleid, imported FROM sig_space WHERE kind = 'YT'
+      UNION ALL
+      SELECT 'dev_' || sigid, sigid, staid, spaceid, deciid, idx, iflocation, name, template2, point, d5000desc, remark,
+             opinion, ruleid, imported FROM sig_device WHERE kind = 'YT') q
+     LEFT JOIN space b ON b.spaceid = q.spaceid LEFT JOIN voltage v ON v.volid::text = b.volid
+     LEFT JOIN spacetype t ON t.stid = b.stid LEFT JOIN device d ON d.deciid = q.deciid
+     LEFT JOIN devicetype dt ON dt.dtid::text = d.dtid;

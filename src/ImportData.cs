@@ -1229,6 +1229,7 @@ namespace renvoZa
             yc_spacetype,
             yc_spacename,
             yc_devicetype,
+            yc_cimspaceid,
             yc_signal,
             yc_unit,
             yc_overflow,

@@ -9,7 +9,8 @@ namespace renvoZa.Tests
     {
         public static HttpContext Request(string login)
         {
-            YshGrid.GetCurrDBManager();                      // Web.config is read before System.Web takes it over
+            // the previous request ends as AjaxPage ends one: what its automatic transaction holds is committed
+            YshGrid.GetCurrDBManager().GetDBAdapter("ConnMain").CommitTransaction();
             HttpContext.Current = null;                      // outside a host, System.Web reads its settings only then
             var request = new HttpRequest("ajax.ashx", "http://127.0.0.1/ajax.ashx", "");
             if (login != null) request.Cookies.Add(new HttpCookie("ysh_jwt", login));
@@ -20,6 +21,9 @@ namespace renvoZa.Tests
             HttpContext.Current = ctx;
             return ctx;
         }
+
+        /// <summary>Ends the request as AjaxPage does.</summary>
+        public static void End() { YshGrid.GetCurrDBManager().GetDBAdapter("ConnMain").CommitTransaction(); }
 
         /// <summary>A request of the test user "tester" (a system unit's user), signed in.</summary>
         public static HttpContext Tester()
