@@ -133,7 +133,7 @@ CREATE TABLE space_task (
 -- Bay, station and device signals share one id sequence, so an id names one signal whichever table holds it.
 CREATE SEQUENCE sig_sigid_seq;
 
--- Generated signals. Bay and station signals: kind YX, YK, YKDK, YC, YT (station signals have spaceid 0).
+-- Generated signals. Bay and station signals: kind YX, YK, YKDK, YC, YT, GJ (station signals have spaceid 0).
 CREATE TABLE sig_space (
     sigid     integer PRIMARY KEY DEFAULT nextval('sig_sigid_seq'),
     kind      text NOT NULL,
@@ -171,7 +171,7 @@ CREATE TABLE sig_space (
 );
 
 -- Device signals: kind ORI, DEV, END, MAIN (the YX levels, each linked to the level above), ALERT, YC, YK, YKDK,
--- YT, YCOL (online measurement).
+-- YT, YCOL (online measurement), YXOL (online status).
 CREATE TABLE sig_device (
     sigid       integer PRIMARY KEY DEFAULT nextval('sig_sigid_seq'),
     kind        text NOT NULL,
@@ -442,6 +442,56 @@ CREATE TABLE sig_item_space (
     spaceid integer NOT NULL
 );
 
+-- The audit (审核) of an item's signals at a flow step (nodeid): ifaudit '' or '0' not audited, '1' passed, '2' failed;
+-- signalid is the list's SignalID (dev_12), kind the list's kind (YX, YC, YCOL, YK, YT, GJ).
+CREATE TABLE sig_audit (
+    itemid     text NOT NULL,
+    nodeid     text NOT NULL DEFAULT '',
+    kind       text NOT NULL DEFAULT 'YX',
+    signalid   text NOT NULL,
+    ifaudit    text NOT NULL DEFAULT '0',
+    basesignal text NOT NULL DEFAULT '',
+    opinion    text NOT NULL DEFAULT '',
+    remark     text NOT NULL DEFAULT '',
+    checkbase  text NOT NULL DEFAULT '',
+    rtdate     text NOT NULL DEFAULT '',
+    PRIMARY KEY (itemid, nodeid, kind, signalid)
+);
+
+-- Checks of the YK and YT channel switchover of a station's devices (z: main dispatch, b: backup dispatch; channels
+-- 1041 and 1042), one row per device; stationid is the station's id.
+CREATE TABLE yk_check (
+    id serial PRIMARY KEY, itemnum text NOT NULL DEFAULT '', stationid text NOT NULL, vol text NOT NULL DEFAULT '',
+    devicename text NOT NULL DEFAULT '', checked text NOT NULL DEFAULT '',
+    z1041tomain text NOT NULL DEFAULT '', z1041tomaintime text NOT NULL DEFAULT '',
+    z1041tobackup text NOT NULL DEFAULT '', z1041tobackuptime text NOT NULL DEFAULT '',
+    z1042tobackup text NOT NULL DEFAULT '', z1042tobackuptime text NOT NULL DEFAULT '',
+    z1042tomain text NOT NULL DEFAULT '', z1042tomaintime text NOT NULL DEFAULT '',
+    zresult text NOT NULL DEFAULT '', zchecktime text NOT NULL DEFAULT '', zautocollator text NOT NULL DEFAULT '',
+    zcontrolcollator text NOT NULL DEFAULT '', zitemcollator text NOT NULL DEFAULT '',
+    b1041tomain text NOT NULL DEFAULT '', b1041tomaintime text NOT NULL DEFAULT '',
+    b1041tobackup text NOT NULL DEFAULT '', b1041tobackuptime text NOT NULL DEFAULT '',
+    b1042tobackup text NOT NULL DEFAULT '', b1042tobackuptime text NOT NULL DEFAULT '',
+    b1042tomain text NOT NULL DEFAULT '', b1042tomaintime text NOT NULL DEFAULT '',
+    bresult text NOT NULL DEFAULT '', bchecktime text NOT NULL DEFAULT '', bautocollator text NOT NULL DEFAULT '',
+    bcontrolcollator text NOT NULL DEFAULT '', bitemcollator text NOT NULL DEFAULT '',
+    remark text NOT NULL DEFAULT ''
+);
+
+CREATE TABLE yt_check (
+    id serial PRIMARY KEY, itemnum text NOT NULL DEFAULT '', stationid text NOT NULL,
+    devicename text NOT NULL DEFAULT '', content text NOT NULL DEFAULT '', checked text NOT NULL DEFAULT '',
+    z1041starttomain text NOT NULL DEFAULT '', z1041stoptobackup text NOT NULL DEFAULT '',
+    z1042starttobackup text NOT NULL DEFAULT '', z1042stoptomain text NOT NULL DEFAULT '',
+    zresult text NOT NULL DEFAULT '', zchecktime text NOT NULL DEFAULT '', zcollator text NOT NULL DEFAULT '',
+    zitemcollator text NOT NULL DEFAULT '',
+    b1041starttomain text NOT NULL DEFAULT '', b1041stoptobackup text NOT NULL DEFAULT '',
+    b1042starttobackup text NOT NULL DEFAULT '', b1042stoptomain text NOT NULL DEFAULT '',
+    bresult text NOT NULL DEFAULT '', bchecktime text NOT NULL DEFAULT '', bcollator text NOT NULL DEFAULT '',
+    bitemcollator text NOT NULL DEFAULT '',
+    remark text NOT NULL DEFAULT ''
+);
+
 -- Versions of a station's point table: a record, and snapshots of its rows with the version id.
 CREATE TABLE sig_version (
     versionid  serial PRIMARY KEY,
@@ -536,3 +586,48 @@ FROM (SELECT CASE WHEN spaceid = 0 THEN 'sta_' ELSE 'space_' END || sigid AS sig
      LEFT JOIN space b ON b.spaceid = q.spaceid LEFT JOIN voltage v ON v.volid::text = b.volid
      LEFT JOIN spacetype t ON t.stid = b.stid LEFT JOIN device d ON d.deciid = q.deciid
      LEFT JOIN devicetype dt ON dt.dtid::text = d.dtid;
+
+-- The alarm (GJ) list: the station's alarm signals and the devices' (kind ALERT), one row per signal.
+CREATE VIEW v_gj AS
+SELECT q.*, coalesce(v.volname, '') AS voltage, coalesce(t.stname, '') AS spacetype, coalesce(b.spacenum, '') AS spacename,
+       coalesce(dt.dtname, '') AS devicetype, coalesce(w.levelname, '') AS warnleveldesc
+FROM (SELECT CASE WHEN spaceid = 0 THEN 'sta_' ELSE 'space_' END || sigid AS signalid, sigid, staid, spaceid, 0 AS deciid,
+             idx AS signalindex, idx, 0 AS iflocation, name AS signalalert, point AS yxpoint, warnlevel, remark, opinion
+      FROM sig_space WHERE kind = 'GJ'
+      UNION ALL
+      SELECT 'dev_' || sigid, sigid, staid, spaceid, deciid, idx, idx, iflocation, name, point, warnlevel, remark, opinion
+      FROM sig_device WHERE kind = 'ALERT') q
+     LEFT JOIN space b ON b.spaceid = q.spaceid LEFT JOIN voltage v ON v.volid::text = b.volid
+     LEFT JOIN spacetype t ON t.stid = b.stid LEFT JOIN device d ON d.deciid = q.deciid
+     LEFT JOIN devicetype dt ON dt.dtid::text = d.dtid LEFT JOIN warnlevel w ON w.levelid::text = q.warnlevel;
+
+-- v_yx over the snapshots of a version (versionid).
+CREATE VIEW v_ver_yx AS
+SELECT s.versionid, CASE WHEN s.spaceid = 0 THEN 'sta_' ELSE 'space_' END || s.sigid AS signalid, s.sigid, s.staid,
+       s.spaceid, 0 AS deciid, s.idx AS signalindex, 0 AS iflocation, coalesce(v.volname, '') AS voltage,
+       coalesce(t.stname, '') AS spacetype, coalesce(b.stid::text, '') AS spacetypeid, coalesce(b.spacenum, '') AS spacename,
+       '' AS devicetype, '' AS devicename, '' AS switchnum, '' AS rulename, '' AS devicesignal, '' AS endsignal,
+       s.name AS mainsignal, s.warnlevel, coalesce(w.levelname, '') AS warnleveldesc, s.sigtype AS signaltype, s.d5000desc,
+       s.remark, s.opinion, '' AS explain, s.point AS yxpoint, s.point2 AS yxpoint2, s.endpoint AS endyxpoint,
+       s.mainpoint AS mainyxpoint, s.lightplate, s.delay, s.devtype, s.emssignalid, s.ruleid, '' AS extendarea, s.imported
+FROM ver_sig_space s LEFT JOIN ver_space b ON b.versionid = s.versionid AND b.spaceid = s.spaceid
+     LEFT JOIN voltage v ON v.volid::text = b.volid LEFT JOIN spacetype t ON t.stid = b.stid
+     LEFT JOIN warnlevel w ON w.levelid::text = s.warnlevel
+WHERE s.kind = 'YX'
+UNION ALL
+SELECT m.versionid, 'dev_' || m.sigid, m.sigid, m.staid, m.spaceid, m.deciid, m.idx, m.iflocation, coalesce(v.volname, ''),
+       coalesce(t.stname, ''), coalesce(b.stid::text, ''), coalesce(b.spacenum, ''), coalesce(dt.dtname, ''), d.dnname,
+       d.switchnum, d.rulename,
+       coalesce((SELECT string_agg(x.name, ' ' ORDER BY x.sigid) FROM ver_sig_device e JOIN ver_sig_device x
+                 ON x.versionid = e.versionid AND x.linkid = e.sigid
+                 WHERE e.versionid = m.versionid AND e.linkid = m.sigid AND e.kind = 'END' AND x.kind = 'DEV' AND x.name <> ''), ''),
+       coalesce((SELECT string_agg(e.name, ' ' ORDER BY e.sigid) FROM ver_sig_device e
+                 WHERE e.versionid = m.versionid AND e.linkid = m.sigid AND e.kind = 'END' AND e.name <> ''), ''),
+       m.name, m.warnlevel, coalesce(w.levelname, ''), m.sigtype, m.d5000desc, m.remark, m.opinion, m.explain, m.point,
+       m.point2, m.endpoint, m.mainpoint, m.lightplate, m.delay, m.devtype, m.emssignalid, m.ruleid,
+       CASE dt.dtname WHEN '断路器' THEN '开关' WHEN '接地刀闸' THEN '地刀' WHEN '刀闸' THEN '刀闸' ELSE '' END, m.imported
+FROM ver_sig_device m JOIN ver_device d ON d.versionid = m.versionid AND d.deciid = m.deciid
+     LEFT JOIN ver_space b ON b.versionid = m.versionid AND b.spaceid = m.spaceid
+     LEFT JOIN voltage v ON v.volid::text = b.volid LEFT JOIN spacetype t ON t.stid = b.stid
+     LEFT JOIN devicetype dt ON dt.dtid::text = d.dtid LEFT JOIN warnlevel w ON w.levelid::text = m.warnlevel
+WHERE m.kind = 'MAIN';

@@ -282,12 +282,11 @@ namespace renvoZa
             {
                 YXAuditInfo curInfo = new YXAuditInfo();
 
-                // Copies every YxSignal property by name. Each one must exist on YXAuditInfo,
-                // otherwise GetProperty returns null and this throws.
-                foreach (PropertyInfo curInfoCompRow in typeof(YxSignal).GetProperties())
-                {
-                    typeof(YXAuditInfo).GetProperty(curInfoCompRow.Name).SetValue(curInfo, typeof(YxSignal).GetProperty(curInfoCompRow.Name).GetValue(curYxfo, null), null);
-                }
+                // Copies every field of YxSignal and its bases, so the texts the converting setters
+                // made (是, √, 合格) are kept as they are.
+                for (Type t = typeof(YxSignal); t != null; t = t.BaseType)
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        f.SetValue(curInfo, f.GetValue(curYxfo));
                 curInfo.IfAudit = "";
                 curInfo.BaseSignal = "";//匹配信号赋空
                 curInfo.State = curYxfo.SignalState.ToString();  //state 是否是变更信号
