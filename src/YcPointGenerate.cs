@@ -60,10 +60,9 @@ namespace renvoZa
                     {
                         if (nYcStart <= System.Convert.ToInt32(yc.YcPoint))
                         {
-                            // The counter ends at the highest existing point, so the first new
-                            // signal reuses that number. Example: existing points 0 to 7 give the
-                            // next new signal 7, unless no existing points were found.
-                            nYcStart = System.Convert.ToInt32(yc.YcPoint);
+                            // The counter ends one past the highest existing point. Example:
+                            // existing points 0 to 7 give the next new signal 8.
+                            nYcStart = System.Convert.ToInt32(yc.YcPoint) + 1;
                             nYcFlag++;
                         }
                     }
@@ -125,7 +124,7 @@ namespace renvoZa
                         // A non-numeric stored point throws here and nothing is written.
                         if (nYcStart <= System.Convert.ToInt32(yc.YcPoint))
                         {
-                            nYcStart = System.Convert.ToInt32(yc.YcPoint);
+                            nYcStart = System.Convert.ToInt32(yc.YcPoint) + 1;
                             nYcFlag++;
                         }
                     }

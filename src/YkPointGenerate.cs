@@ -39,8 +39,8 @@ namespace renvoZa
             string strRtuBaseInfoTableSpaceYkPointSQL = Class1.GetXmlObj("InsertSignalSql.xml").GetNodeValue("UpdateSpaceYkYXDH");
             //2)生成点表
             string ifResetPoint = CommonOpe.GetConfig("Config", "IfResetPoint");//获取是否重置指配表点号的标志位   
-            // In reset mode only "sta" and "space" entries are written, but every entry, of any
-            // type, consumes a number, so other types leave gaps.
+            // In reset mode every entry consumes a number; "space" and "dev" entries are written
+            // with the bay statement.
             if (ifResetPoint == "1")
             {
                 foreach (YkSignal yk in listYKStation)
@@ -51,10 +51,10 @@ namespace renvoZa
                             listInsertSQL.Add(dbapter.GetSQL(strRtuBaseInfoTableStationYkPointSQL, yk.GetObjectID(), startYkPoint));
                             break;
                         case "space":
+                        case "dev":
                             listInsertSQL.Add(dbapter.GetSQL(strRtuBaseInfoTableSpaceYkPointSQL, yk.GetObjectID(), startYkPoint));
                             break;
                     }
-                    // Moves on for every entry, including ones whose type wrote no statement.
                     startYkPoint++;
                 }
             }
@@ -76,15 +76,15 @@ namespace renvoZa
                                 // the run before execution.
                                 if (nYkStart <= System.Convert.ToInt32(yk.YkPoint))
                                 {
-                                    nYkStart = System.Convert.ToInt32(yk.YkPoint);
+                                    nYkStart = System.Convert.ToInt32(yk.YkPoint) + 1;
                                     nYkFlag++;
                                 }
                             }
                             break;
                     }          
                 }
-                // New numbers start at the highest existing value itself, not one past it,
-                // whenever an existing point was found.
+                // New numbers start one past the highest existing value whenever an existing
+                // point was found.
                 foreach (YkSignal yk in listYKStation)
                 {
                     switch (yk.GetObjectType())
@@ -150,10 +150,10 @@ namespace renvoZa
                             listInsertSQL.Add(dbapter.GetSQL(strRtuBaseInfoTableStationYkPointSQL, yk.GetObjectID(), startYkPoint));
                             break;
                         case "space":
+                        case "dev":
                             listInsertSQL.Add(dbapter.GetSQL(strRtuBaseInfoTableSpaceYkPointSQL, yk.GetObjectID(), startYkPoint));
                             break;
                     }
-                    // Every entry consumes a number, including types that wrote no statement.
                     startYkPoint++;
                 }
             }
@@ -173,7 +173,7 @@ namespace renvoZa
                                 // A non-numeric stored point throws here and nothing is written.
                                 if (nYkStart <= System.Convert.ToInt32(yk.YkPoint))
                                 {
-                                    nYkStart = System.Convert.ToInt32(yk.YkPoint);
+                                    nYkStart = System.Convert.ToInt32(yk.YkPoint) + 1;
                                     nYkFlag++;
                                 }
                             }

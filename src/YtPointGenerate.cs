@@ -48,8 +48,8 @@ namespace renvoZa
             }
             else if (iffresh == "0")
             {
-                // After this loop, m holds the point of the last already-numbered signal in sort
-                // order, not the largest point. jinru counts how many signals already had a point.
+                // After this loop, m is one past the largest stored point. jinru counts how many
+                // signals already had a point.
                 int m = nIndex;                                             //m为可用点号
                 int jinru = 0;
                 foreach (YtSignal curYtΣSignal in OriginalYtΣSignalList)
@@ -57,7 +57,7 @@ namespace renvoZa
                     if (curYtΣSignal.YtPoint != "")
                     {
                         // Convert.ToInt32 throws if a stored point is not numeric.
-                        m = Convert.ToInt32(curYtΣSignal.YtPoint);
+                        m = Math.Max(m, Convert.ToInt32(curYtΣSignal.YtPoint) + 1);
                         jinru++;
                     }
                 }
@@ -118,7 +118,7 @@ namespace renvoZa
                 {
                     if (curYtΣSignal.YtPoint != "")
                     {
-                        m = Convert.ToInt32(curYtΣSignal.YtPoint);
+                        m = Math.Max(m, Convert.ToInt32(curYtΣSignal.YtPoint) + 1);
                         jinru++;
                     }
                 }

@@ -292,7 +292,7 @@ namespace renvoZa
             }
             else if (ifResetPoint == "0")//不覆盖原有点表
             {
-                // Append mode: each counter starts at its configured start and is raised to the
+                // Append mode: each counter starts at its configured start and is raised past the
                 // highest existing point number found in its category. Status points are only ever
                 // written to signals that have none.
                 int nYxStart = startYxPoint;
@@ -318,9 +318,9 @@ namespace renvoZa
                                 // ends the whole run before anything is written.
                                 if (nYxStart <= System.Convert.ToInt32(yxSig.YxPoint))
                                 {
-                                    // The counter now equals the highest existing number, not that
-                                    // number plus one.
-                                    nYxStart = System.Convert.ToInt32(yxSig.YxPoint);
+                                    // The counter moves one past the highest existing number (the
+                                    // second point of a double-bit signal).
+                                    nYxStart = System.Convert.ToInt32(yxSig.YxPoint2 != "" ? yxSig.YxPoint2 : yxSig.YxPoint) + 1;
                                     nYxFlag++;
                                 }
                             }
@@ -328,7 +328,7 @@ namespace renvoZa
                             {
                                 if (nEndYxStart <= System.Convert.ToInt32(yxSig.EndyxPoint))
                                 {
-                                    nEndYxStart = System.Convert.ToInt32(yxSig.EndyxPoint);
+                                    nEndYxStart = System.Convert.ToInt32(yxSig.EndyxPoint) + 1;
                                     nEndFlag++;
                                 }
                             }
@@ -340,7 +340,7 @@ namespace renvoZa
                                 {
                                     if (nYxStart <= System.Convert.ToInt32(yxSig.YxPoint))
                                     {
-                                        nYxStart = System.Convert.ToInt32(yxSig.YxPoint);
+                                        nYxStart = System.Convert.ToInt32(yxSig.YxPoint2 != "" ? yxSig.YxPoint2 : yxSig.YxPoint) + 1;
                                         nYxFlag++;
                                     }
                                 }
@@ -348,7 +348,7 @@ namespace renvoZa
                                 {
                                     if (nEndYxStart <= System.Convert.ToInt32(yxSig.EndyxPoint))
                                     {
-                                        nEndYxStart = System.Convert.ToInt32(yxSig.EndyxPoint);
+                                        nEndYxStart = System.Convert.ToInt32(yxSig.EndyxPoint) + 1;
                                         nEndFlag++;
                                     }
                                 }
@@ -362,7 +362,7 @@ namespace renvoZa
                                 {
                                     if (nDevStart <= System.Convert.ToInt32(yxSig.YxPoint))
                                     {
-                                        nDevStart = System.Convert.ToInt32(yxSig.YxPoint);
+                                        nDevStart = System.Convert.ToInt32(yxSig.YxPoint2 != "" ? yxSig.YxPoint2 : yxSig.YxPoint) + 1;
                                         nDevFlag++;
                                     }
                                 }
@@ -370,7 +370,7 @@ namespace renvoZa
                                 {
                                     if (nDevEndStart <= System.Convert.ToInt32(yxSig.EndyxPoint))
                                     {
-                                        nDevEndStart = System.Convert.ToInt32(yxSig.EndyxPoint);
+                                        nDevEndStart = System.Convert.ToInt32(yxSig.EndyxPoint) + 1;
                                         nDevEndFlag++;
                                     }
                                 }
@@ -380,7 +380,7 @@ namespace renvoZa
                 }
                 if (((strVoltageId.Equals("12")) || (strVoltageId.Equals("19"))))
                 {
-                    foreach (YXAuditInfo pointMainY in listMainAudit)
+                    foreach (YxSignal pointMainY in listYX)
                     {
                         switch (pointMainY.GetObjectType())
                         {
@@ -388,12 +388,9 @@ namespace renvoZa
                             case "space":
                                 if (pointMainY.MainyxPoint != "")
                                 {
-                                    // The test reads MainyxPoint but the assignment reads YxPoint,
-                                    // so nMainStart can take a status point number; an empty
-                                    // YxPoint here throws.
                                     if (nMainStart <= System.Convert.ToInt32(pointMainY.MainyxPoint))
                                     {
-                                        nMainStart = System.Convert.ToInt32(pointMainY.YxPoint);
+                                        nMainStart = System.Convert.ToInt32(pointMainY.MainyxPoint) + 1;
                                         nMainFlag++;
                                     }
                                 }
@@ -405,7 +402,7 @@ namespace renvoZa
                                     {
                                         if (nMainStart <= System.Convert.ToInt32(pointMainY.MainyxPoint))
                                         {
-                                            nMainStart = System.Convert.ToInt32(pointMainY.YxPoint);
+                                            nMainStart = System.Convert.ToInt32(pointMainY.MainyxPoint) + 1;
                                             nMainFlag++;
                                         }
                                     }
@@ -416,7 +413,7 @@ namespace renvoZa
                                     {
                                         if (nDevMainStart <= System.Convert.ToInt32(pointMainY.MainyxPoint))
                                         {
-                                            nDevMainStart = System.Convert.ToInt32(pointMainY.YxPoint);
+                                            nDevMainStart = System.Convert.ToInt32(pointMainY.MainyxPoint) + 1;
                                             nDevMainFlag++;
                                         }
                                     }
@@ -469,10 +466,8 @@ namespace renvoZa
                                     listNonDevYx.Add(dbapter.GetSQL(strRtuMainYxTstationPointSQL, yxSig.GetObjectID(), nMainStart));
                                     nMainStart++;
                                 }
-                                // Numbering starts at the counter itself, which holds the highest
-                                // existing value. Example: existing points up to 15 put the next
-                                // new signal at 15, so the two share a number unless the flag is
-                                // 0.
+                                // Numbering starts one past the highest existing value. Example:
+                                // existing points up to 15 put the next new signal at 16.
                                 nYxStart++;
                                 nEndYxStart++;
                                 #endregion
