@@ -130,7 +130,7 @@ namespace renvoZa.Tests
             new YxOnlineGenerate(sta).Generate();
             new YcOnlineGenerate(sta).Generate();
             Web.Tester();
-            Assert.Equal("0|1", Db.Column("SELECT point FROM sig_device WHERE staid = '{0}' AND kind = 'YXOL' ORDER BY sigid", sta));
+            Assert.Equal("2211断路器SF6告警:1|2212断路器SF6告警:0", Db.Column("SELECT name || ':' || point FROM sig_device WHERE staid = '{0}' AND kind = 'YXOL' ORDER BY name", sta));
             Assert.Equal("dev1|dev0", Points("v_yc", "ycpoint", sta, "AND kind = 'YCOL'"));
 
             // a station without signals: nothing to number, no error
