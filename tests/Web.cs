@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Web;
+using System.Web.Hosting;
 using System.Web.SessionState;
 
 namespace renvoZa.Tests
@@ -7,14 +9,23 @@ namespace renvoZa.Tests
     /// <summary>A request of the web app, with the sign-in cookie and a session, as AjaxPage gets it.</summary>
     static class Web
     {
-        public static HttpContext Request(string login)
+        /// <summary>The host of a test request: the test folder plays the app folder, so Server.MapPath("~/x") maps into it.</summary>
+        class Host : SimpleWorkerRequest
+        {
+            public Host(string query) : base("/", AppDomain.CurrentDomain.BaseDirectory, "ajax.ashx", query, new StringWriter()) { }
+
+            public override string MapPath(string path) { return Path.Combine(GetAppPathTranslated(), path.TrimStart('/')); }
+        }
+
+        static Web() { AppDomain.CurrentDomain.SetData(".appVPath", "/"); }   // the app's virtual root, which MapPath needs
+
+        public static HttpContext Request(string login, string query = "")
         {
             // the previous request ends as AjaxPage ends one: what its automatic transaction holds is committed
             YshGrid.GetCurrDBManager().GetDBAdapter("ConnMain").CommitTransaction();
             HttpContext.Current = null;                      // outside a host, System.Web reads its settings only then
-            var request = new HttpRequest("ajax.ashx", "http://127.0.0.1/ajax.ashx", "");
-            if (login != null) request.Cookies.Add(new HttpCookie("ysh_jwt", login));
-            var ctx = new HttpContext(request, new HttpResponse(new StringWriter()));
+            var ctx = new HttpContext(new Host(query));
+            if (login != null) ctx.Request.Cookies.Add(new HttpCookie("ysh_jwt", login));
             SessionStateUtility.AddHttpSessionStateToContext(ctx, new HttpSessionStateContainer("test",
                 new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,
                 HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
