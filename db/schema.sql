@@ -262,6 +262,12 @@ CREATE TABLE signal_similar (
     synonym text NOT NULL
 );
 
+-- The EMS (D5000NR) warn level codes and the warn level each stands for here (a warnlevel name or id).
+CREATE TABLE ems_warnlevel (
+    emslevel  text PRIMARY KEY,
+    warnlevel text NOT NULL
+);
+
 -- Base codes.
 CREATE TABLE voltage (
     volid   integer PRIMARY KEY,

@@ -46,21 +46,22 @@ namespace renvoZa
 
         /// <summary>
         /// Drops stations already joined or already present by name, keeps those whose name
-        /// contains strKey (all when strKey is empty), and replaces column 2 with a voltage text.
+        /// contains strKey (all when strKey is empty), and replaces column 2 with the voltage id of
+        /// this system.
         /// </summary>
         private List<List<string>> GetEmsStationByDatabase(string strKey)
         {
             List<List<string>> lsStationInfo = new List<List<string>>();
             Dictionary<string, string> dicEmsVoltage = GetVoltage();
-            Dictionary<string, string> dicVoltage = GetVoltage();
+            Dictionary<string, string> dicVoltage = new SpaceEdit().GetVoltage();
             List<string> lsJointStation = SpaceEdit.GetAllJointStation();
             List<string> lsAllStationName = SpaceEdit.GetAllStationName();
             var lsEmsStation = DbAssist.GetDataListEx(DbConnect.EMS, strXmlFile, CommonOpe.GetConfig("EMS") + "/GetAllStation");
             lsEmsStation = lsEmsStation.Where(arrEmsStation => !lsJointStation.Contains(arrEmsStation[0]) && !lsAllStationName.Contains(arrEmsStation[1]) && (string.IsNullOrEmpty(strKey) || arrEmsStation[1].Contains(strKey))).ToList();
             lsEmsStation.ForEach(arrEmsStation =>
             {
-                // Column 2 is looked up twice through the same voltage map: first to an id, then
-                // that id to its text. A miss at either step leaves the voltage as "".
+                // Column 2, the EMS voltage id, gives its kV value, and that value the voltage id
+                // of this system. A miss at either step leaves the voltage as "".
                 string strId = (dicEmsVoltage.ContainsKey(arrEmsStation[2])) ? dicEmsVoltage[arrEmsStation[2]] : "";
                 string strVoltage = (dicVoltage.ContainsKey(strId)) ? dicVoltage[strId] : "";
                 arrEmsStation[2] = strVoltage;

@@ -860,9 +860,8 @@ namespace renvoZa
             const int PointCol = 8;
             const int StartDataCol = 5;
 
-            // Ensures at least 18 columns. The 21 columns built in ImportExcelFile are left
-            // unchanged.
-            ResizeArray2D(arrYX, 18);
+            // Ensures the 21 columns built in ImportExcelFile.
+            ResizeArray2D(arrYX, 21);
 
             // Data for YX starts at column 5, and its inserts carry no bay id.
             ImportCommon(strSta, InsertNode, new YxImport(), arrYX, spacelist, data, MainDataCol, StartDataCol, PointCol);
@@ -874,7 +873,7 @@ namespace renvoZa
             const int PointCol = 7;
             const int StartDataCol = 5;
 
-            ResizeArray2D(arrYK, 10);
+            ResizeArray2D(arrYK, 11);
 
             ImportCommon(strSta, InsertNode, new YkImport(), arrYK, spacelist, data, MainDataCol, StartDataCol, PointCol);
         }

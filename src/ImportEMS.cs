@@ -247,9 +247,9 @@ namespace renvoZa
 
             ReadFromEms(xml, ems);
 
-            GetSignal(ref arrYX, ems, ems.GetSQL(GetYxSQL, staid), "VLTY_ID", new string[] { "", "BAY_NAME", "", "RLY_NAME", "RLY_NAME", "RLY_NAME", "DOT_NO", "WARNLEVEL", "", "RLY_ID" });
-            GetSignal(ref arrYC, ems, ems.GetSQL(GetYcSQL, staid), "VLTY_ID", new string[] { "", "BAY_NAME", "", "BRK_NAME", "", "", "DOT_NO" });
-            GetSignal(ref arrYK, ems, ems.GetSQL(GetYkSQL, staid), "VLTY_ID", new string[] { "", "BAY_NAME", "", "RLY_NAME", "RLY_NAME", "YK_NO" });
+            GetSignal(ref arrYX, ems, ems.GetSQL(GetYxSQL, staid), "VLTY_ID", new string[] { "", "BAY_NAME", "", "", "RLY_NAME", "RLY_NAME", "RLY_NAME", "DOT_NO", "WARNLEVEL", "", "RLY_ID" });
+            GetSignal(ref arrYC, ems, ems.GetSQL(GetYcSQL, staid), "VLTY_ID", new string[] { "", "BAY_NAME", "", "", "BRK_NAME", "", "", "DOT_NO" });
+            GetSignal(ref arrYK, ems, ems.GetSQL(GetYkSQL, staid), "VLTY_ID", new string[] { "", "BAY_NAME", "", "", "RLY_NAME", "RLY_NAME", "YK_NO" });
         }
         /// <summary>
         /// IES 600 数据库导入
@@ -259,9 +259,9 @@ namespace renvoZa
             DBAdapter ems = YshGrid.GetCurrDBManager().GetDBAdapter("EMS");
             XmlHelper xml = new XmlHelper("EMS.xml");
             ReadFromEms(xml, ems);
-            if (arrType[0] == "1") GetIES600Signal(ref arrYX, ems, ems.GetSQL(GetYxSQL, staid), "VOLTAGE", new string[] { "", "BAYNAME", "", "YXNAME", "YXNAME", "YXNAME", "YXPOINT", "ALARMLEVEL", "ALARMINDICATOR", "" });
-            if (arrType[1] == "1") GetIES600Signal(ref arrYC, ems, ems.GetSQL(GetYcSQL, staid), "VOLTAGE", new string[] { "", "BAYNAME", "", "YCNAME", "", "", "YCPOINT" });
-            if (arrType[2] == "1") GetIES600Signal(ref arrYK, ems, ems.GetSQL(GetYkSQL, staid), "VOLTAGE", new string[] { "", "BAYNAME", "", "YKSUBNAME", "YKSUBNAME", "YKPOINT" });
+            if (arrType[0] == "1") GetIES600Signal(ref arrYX, ems, ems.GetSQL(GetYxSQL, staid), "VOLTAGE", new string[] { "", "BAYNAME", "", "", "YXNAME", "YXNAME", "YXNAME", "YXPOINT", "ALARMLEVEL", "ALARMINDICATOR", "" });
+            if (arrType[1] == "1") GetIES600Signal(ref arrYC, ems, ems.GetSQL(GetYcSQL, staid), "VOLTAGE", new string[] { "", "BAYNAME", "", "", "YCNAME", "", "", "YCPOINT" });
+            if (arrType[2] == "1") GetIES600Signal(ref arrYK, ems, ems.GetSQL(GetYkSQL, staid), "VOLTAGE", new string[] { "", "BAYNAME", "", "", "YKSUBNAME", "YKSUBNAME", "YKPOINT" });
         }
 
         public void D5000ImportByDatabase(string staid, ref JavaScriptArray arrYX, ref JavaScriptArray arrYC, ref JavaScriptArray arrYK, ref JavaScriptArray arrYT, List<string> arrType)
@@ -273,8 +273,8 @@ namespace renvoZa
             D5000Table dtt = new D5000Table();
             Dictionary<string, string> dicTableConfig = dtt.dic;
 
-            if (arrType[0] == "1") GetD5000Signal("YX", dicTableConfig, staid, ref arrYX, ems, @"D5000/GetYXIDByStation", GetYxSQL, @"D5000/GetYXIndexNo", "", "BV_ID", "BAY_ID", "DEVTYPE", "FLAGS", new string[] { "", "BAY_NAME", "", "NAME", "NAME", "NAME", "INDEX_NO", "WARNLEVEL", "GUANG", "PNT_ID" });
-            if (arrType[1] == "1") GetD5000Signal("YC", dicTableConfig, staid, ref arrYC, ems, @"D5000/GetYCIDByStation", GetYcSQL, @"D5000/GetYCIndexNo", "", "BV_ID", "BAY_ID", "", "", new string[] { "", "BAY_NAME", "", "NAME", "", "", "INDEX_NO" });
+            if (arrType[0] == "1") GetD5000Signal("YX", dicTableConfig, staid, ref arrYX, ems, @"D5000/GetYXIDByStation", GetYxSQL, @"D5000/GetYXIndexNo", "", "BV_ID", "BAY_ID", "DEVTYPE", "FLAGS", new string[] { "", "BAY_NAME", "", "", "NAME", "NAME", "NAME", "INDEX_NO", "WARNLEVEL", "GUANG", "PNT_ID" });
+            if (arrType[1] == "1") GetD5000Signal("YC", dicTableConfig, staid, ref arrYC, ems, @"D5000/GetYCIDByStation", GetYcSQL, @"D5000/GetYCIndexNo", "", "BV_ID", "BAY_ID", "", "", new string[] { "", "BAY_NAME", "", "", "NAME", "", "", "INDEX_NO" });
 
             //  为兼容原有方法
             if (arrType[2] == "1") arrYK = ChangeRowToCol(new JavaScriptArray(), 7);
@@ -293,21 +293,21 @@ namespace renvoZa
 
             if (arrType[0] == "1")
             {
-                GetD5000Signal("YX", dicTableConfig, staid, ref arrYX, ems, @"D5000NR/GetYXIDByStation", GetYxSQL, @"D5000NR/GetYXIndexNo", @"D5000NR/GetYXWarnLevel", "BV_ID", "BAY_ID", "DEVTYPE", "FLAGS", new string[] { "", "BAY_NAME", "", "NAME", "NAME", "NAME", "INDEX_NO", "WARNLEVEL", "GUANG", "PNT_ID" });
+                GetD5000Signal("YX", dicTableConfig, staid, ref arrYX, ems, @"D5000NR/GetYXIDByStation", GetYxSQL, @"D5000NR/GetYXIndexNo", @"D5000NR/GetYXWarnLevel", "BV_ID", "BAY_ID", "DEVTYPE", "FLAGS", new string[] { "", "BAY_NAME", "", "", "NAME", "NAME", "NAME", "INDEX_NO", "WARNLEVEL", "GUANG", "PNT_ID" });
 
                 Dictionary<string, string> dicWarnLevel = new Dictionary<string, string> { };
                 List<List<string>> lslstWarn = DbAssist.GetDataListEx(DbConnect.ConnMain, "EMS.xml", "D5000NR/GetWarnLevelRelateion");
                 lslstWarn.ForEach(arrWarnLevel => dicWarnLevel.Add(arrWarnLevel[0], arrWarnLevel[1]));
 
-                System.Collections.IList warnLevelList = (arrYX[8] as System.Collections.IList);
+                System.Collections.IList warnLevelList = (arrYX[9] as System.Collections.IList);
                 for(int i=0; i< warnLevelList.Count; i++)
                 {
                     warnLevelList[i] = !dicWarnLevel.ContainsKey(CommonOpe.ToStr(warnLevelList[i], "")) ? "" : dicWarnLevel[CommonOpe.ToStr(warnLevelList[i], "")];
                 }
             }
 
-            if (arrType[1] == "1") GetD5000Signal("YC", dicTableConfig, staid, ref arrYC, ems, @"D5000NR/GetYCIDByStation", GetYcSQL, @"D5000NR/GetYCIndexNo", @"D5000NR/GetYCWarnLevel", "BV_ID", "BAY_ID", "", "", new string[] { "", "BAY_NAME", "", "NAME", "", "", "INDEX_NO" });
-            if (arrType[2] == "1") GetD5000Signal("YK", dicTableConfig, staid, ref arrYK, ems, @"D5000NR/GetYKIDByStation", GetYkSQL, @"D5000NR/GetYKIndexNo", @"D5000NR/GetYKWarnLevel", "BV_ID", "BAY_ID", "", "", new string[] { "", "BAY_NAME", "", "NAME", "NAME", "INDEX_NO" });
+            if (arrType[1] == "1") GetD5000Signal("YC", dicTableConfig, staid, ref arrYC, ems, @"D5000NR/GetYCIDByStation", GetYcSQL, @"D5000NR/GetYCIndexNo", @"D5000NR/GetYCWarnLevel", "BV_ID", "BAY_ID", "", "", new string[] { "", "BAY_NAME", "", "", "NAME", "", "", "INDEX_NO" });
+            if (arrType[2] == "1") GetD5000Signal("YK", dicTableConfig, staid, ref arrYK, ems, @"D5000NR/GetYKIDByStation", GetYkSQL, @"D5000NR/GetYKIndexNo", @"D5000NR/GetYKWarnLevel", "BV_ID", "BAY_ID", "", "", new string[] { "", "BAY_NAME", "", "", "NAME", "NAME", "INDEX_NO" });
         }
 
 
@@ -443,9 +443,9 @@ namespace renvoZa
         /// <param name="iMaxColumn"></param>
         public void D5000ImportByFtp(string staid, ref JavaScriptArray arrYX, ref JavaScriptArray arrYC, ref JavaScriptArray arrYK, ref JavaScriptArray arrYT)
         {
-            GetD5000Signal(staid, "_point_", ref arrYX, new int[] { 2, -1, 3, -1, 6, 6, 6, 7, 8 }, 9);
-            GetD5000Signal(staid, "_analog_", ref arrYC, new int[] { 2, -1, 3, -1, 4, -1, -1, 5, -1 }, 6);
-            GetD5000Signal(staid, "_send_dc_", ref arrYK, new int[] { 2, -1, 3, -1, 4, 4, 5, -1 }, 6);
+            GetD5000Signal(staid, "_point_", ref arrYX, new int[] { 2, -1, 3, -1, -1, 6, 6, 6, 7, 8 }, 9);
+            GetD5000Signal(staid, "_analog_", ref arrYC, new int[] { 2, -1, 3, -1, -1, 4, -1, -1, 5, -1 }, 6);
+            GetD5000Signal(staid, "_send_dc_", ref arrYK, new int[] { 2, -1, 3, -1, -1, 4, 4, 5, -1 }, 6);
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Xunit;
 
 namespace renvoZa.Tests
@@ -35,16 +34,6 @@ namespace renvoZa.Tests
             DbAssist.ExecuteSqlEx("SignalVersionSql.xml", "InsertSignalVersion", sta, ver);
             Web.Tester();
             return ver;
-        }
-
-        /// <summary>Sets a key of Web.config's appSettings for this run.</summary>
-        static void Config(string key, string value)
-        {
-            var settings = (System.Collections.Specialized.NameValueCollection)typeof(FreeGrid.ConfigHelper)
-                .GetField("appSettings", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance)
-                .SetValue(settings, false);
-            settings.Set(key, value);
         }
 
         static List<T> List<T>(string node, params string[] args) { return YxOper.GetSignalList<T>(node, args); }
@@ -94,13 +83,13 @@ namespace renvoZa.Tests
                 Texts(yx, s => s.MainSignal));
             Assert.All(yx, s => Assert.Equal("220kV排序变电站", s.Station));
             // SpaceSignalPosition 1: the device signals after the bay signals of every bay
-            Config("SpaceSignalPosition", "1");
+            Web.Config("SpaceSignalPosition", "1");
             try
             {
                 Assert.Equal("2211断路器位置|全站事故总信号|220kV2212线路保护动作|220kV2212控制回路断线|220kV2211线路保护动作|220kV2211控制回路断线|2212断路器位置",
                     Texts(ComparerControl.ComparerYx(sta, List<YxSignal>("GetAllYXSig", sta)), s => s.MainSignal));
             }
-            finally { Config("SpaceSignalPosition", "0"); }
+            finally { Web.Config("SpaceSignalPosition", "0"); }
             // the newer order: within a bay broken control circuits, then by warn level (the breaker's 3 before none)
             Assert.Equal("2211断路器位置|全站事故总信号|220kV2212控制回路断线|2212断路器位置|220kV2212线路保护动作|220kV2211控制回路断线|220kV2211线路保护动作",
                 Texts(ComparerControlNew.ComparerYx(sta, List<YxSignal>("GetAllYXSig", sta)), s => s.MainSignal));

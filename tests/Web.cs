@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.SessionState;
@@ -31,6 +32,16 @@ namespace renvoZa.Tests
                 HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
             HttpContext.Current = ctx;
             return ctx;
+        }
+
+        /// <summary>Sets a key of Web.config's appSettings for this run.</summary>
+        public static void Config(string key, string value)
+        {
+            var settings = (System.Collections.Specialized.NameValueCollection)typeof(FreeGrid.ConfigHelper)
+                .GetField("appSettings", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(settings, false);
+            settings.Set(key, value);
         }
 
         /// <summary>Ends the request as AjaxPage does.</summary>
