@@ -22,8 +22,7 @@ namespace renvoZa.Tests
 
         public static HttpContext Request(string login, string query = "")
         {
-            // the previous request ends as AjaxPage ends one: what its automatic transaction holds is committed
-            YshGrid.GetCurrDBManager().GetDBAdapter("ConnMain").CommitTransaction();
+            End();                                           // the previous request ends as AjaxPage ends one
             HttpContext.Current = null;                      // outside a host, System.Web reads its settings only then
             var ctx = new HttpContext(new Host(query));
             if (login != null) ctx.Request.Cookies.Add(new HttpCookie("ysh_jwt", login));
