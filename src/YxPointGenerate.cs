@@ -592,10 +592,13 @@ namespace renvoZa
                                         {
                                             nDevMainStart = startDeviceMainYxPoint;
                                         }
-                                        // No double-bit check is made on this path, so a
-                                        // double-bit device is written through the single-point
-                                        // statement.
-                                        listNonDevYx.Add(dbapter.GetSQL(strInstInfoTableDeviceYxPointSQL, yxSig.GetObjectID(), nDevStart));
+                                        if (if2Point(dbConnect, "InsertSignalSql.xml", strRtuMainYx2TdeviceIfPointSQL, yxSig.GetObjectID()))
+                                        {
+                                            listNonDevYx.Add(dbapter.GetSQL(strRtuMainYx2TdevicePointSQL, yxSig.GetObjectID(), nDevStart, nDevStart + 1));//更新双bit
+                                            nDevStart++;
+                                        }
+                                        else
+                                            listNonDevYx.Add(dbapter.GetSQL(strInstInfoTableDeviceYxPointSQL, yxSig.GetObjectID(), nDevStart));
                                         listNonDevYx.Add(dbapter.GetSQL(strRtuBaseInfoTableDeviceYxPointSQL, yxSig.GetObjectID(), nDevEndStart));//更新光字牌       
                                         if (((strVoltageId.Equals("12")) || (strVoltageId.Equals("19"))))
                                         {

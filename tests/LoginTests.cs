@@ -47,6 +47,21 @@ namespace renvoZa.Tests
         }
 
         [Fact]
+        public void AjaxPage_calls_AddStation_Generate_and_GetSignalList_and_answers_an_error_with_500()
+        {
+            Assert.Equal("200 \"\"", Web.Ajax("type=SpaceEdit&method=AddStation", "[[\"页面站甲\",\"页面站乙\"],\"2\"]"));
+            string sta = Db.Single("SELECT staid FROM station WHERE staname = '页面站乙'");
+            Db.Exec("INSERT INTO sig_space(kind, staid, spaceid, name, idx) VALUES ('YX', '{0}', 0, '全站事故总信号', 1)", sta);
+            // the station id of the constructor picks the station
+            Assert.Equal("200 null", Web.Ajax("type=YxPointGenerate&method=Generate", "[]", "[\"" + sta + "\"]"));
+            string list = Web.Ajax("type=YxOper&method=GetSignalList&t=YxSignal", "[\"GetAllYXSig\",[\"" + sta + "\"]]");
+            Assert.StartsWith("200 [{", list);
+            Assert.Contains("\"MainSignal\":\"全站事故总信号\"", list);
+            Assert.Contains("\"YxPoint\":\"0\"", list);
+            Assert.Equal("500 No SQL node NoNode", Web.Ajax("type=YxOper&method=GetSignalList&t=YxSignal", "[\"NoNode\",[]]"));
+        }
+
+        [Fact]
         public void IsPrivilege_grants_only_a_stored_one()
         {
             Web.SignedIn("jianxiu");

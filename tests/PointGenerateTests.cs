@@ -69,20 +69,21 @@ namespace renvoZa.Tests
         {
             string sta = Station("220kV遥信保留变电站");
             Db.Exec("UPDATE sig_space SET devtype = '双位置' WHERE staid = '{0}' AND name = '220kV2211控制回路断线'", sta);
+            Db.Exec("UPDATE sig_device SET devtype = '双位置' WHERE staid = '{0}' AND name = '2212断路器位置'", sta);
             Web.Tester();
             new YxPointGenerate(sta).Generate();
             Web.Tester();
-            // bays and located devices from StartYxPoint, other devices from DeviceSignalStart; the station's main
-            // point is filled last from the audit list
-            string first = "220kV2212线路保护动作:1/:1:1|220kV2212控制回路断线:2/:2:2|2212断路器位置:1000/:1000:1000|" +
-                           "220kV2211线路保护动作:3/:3:3|220kV2211控制回路断线:4/5:4:4|2211断路器位置:1001/:1001:1001|全站事故总信号:0/:0:5";
+            // bays and located devices from StartYxPoint, other devices from DeviceSignalStart, a double-position one
+            // takes two points; the station's main point is filled last from the audit list
+            string first = "220kV2212线路保护动作:1/:1:1|220kV2212控制回路断线:2/:2:2|2212断路器位置:1000/1001:1000:1000|" +
+                           "220kV2211线路保护动作:3/:3:3|220kV2211控制回路断线:4/5:4:4|2211断路器位置:1002/:1001:1001|全站事故总信号:0/:0:5";
             Assert.Equal(first, Yx(sta));
 
             // a bay added in between: only its signals are numbered, past every stored point (the highest a 2nd one)
             Bay(sta, "2213");
             new YxPointGenerate(sta, "").Generate();
             Web.Tester();
-            Assert.Equal(first + "|220kV2213线路保护动作:6/:5:6|220kV2213控制回路断线:7/:6:7|2213断路器位置:1002/:1002:1002", Yx(sta));
+            Assert.Equal(first + "|220kV2213线路保护动作:6/:5:6|220kV2213控制回路断线:7/:6:7|2213断路器位置:1003/:1002:1002", Yx(sta));
         }
 
         [Fact]

@@ -171,7 +171,7 @@ namespace renvoZa.Tests
             string bay = Db.Single("SELECT spaceid FROM space WHERE staid = '{0}' AND spacenum = '2212'", sta);
             string item = "Y" + sta;
             Db.Exec("INSERT INTO sig_item(itemid, staid) VALUES ('{0}', '{1}'); INSERT INTO sig_item_space VALUES ('{0}', '{2}'), ('{0}', 0)", item, sta, bay);
-            Version(sta, "");
+            string ver = Version(sta, "");
             Db.Exec("UPDATE sig_space SET name = '220kV2212线路保护跳闸', lightplate = '1' WHERE spaceid = '{0}' AND name = '220kV2212线路保护动作'", bay);
             Db.Exec("DELETE FROM sig_space WHERE spaceid = '{0}' AND name = '220kV2212控制回路断线'", bay);
             Db.Exec("INSERT INTO sig_space(kind, staid, spaceid, name, idx) VALUES ('YX', '{0}', '{1}', '220kV2212重合闸动作', 3)", sta, bay);
@@ -187,6 +187,11 @@ namespace renvoZa.Tests
             Assert.Equal("删除确认", list[1].Opinion);
             Assert.Equal("删|增", Texts(YxOper.GetYxAuditInfo(sta, "n1", item, new[] { "220kV", "线路间隔", "2212", "" }, "0", ""), s => s.DiffState));
             Assert.Empty(YxOper.GetYxAuditInfo(sta, "SdzdhAuditDot", item, null, "", ""));   // bay signals without 间隔事故
+            // with all signals (state 3 改, 2 删, 0 unchanged, 1 增): the unchanged ones too, then the version's signals
+            // outside the item's bays as they are
+            Assert.Equal("3:220kV2212线路保护跳闸|2:220kV2212控制回路断线|0:2212断路器位置|1:220kV2212重合闸动作|" +
+                         "0:220kV2211线路保护动作|0:220kV2211控制回路断线|0:2211断路器位置|0:全站事故总信号",
+                Texts(YxOper.GetModifyYXSignalList(sta, ver, item, true), s => s.SignalState + ":" + s.MainSignal));
 
             // once flow 223 is finished, the item's end version is the new side
             Version(sta, item);
