@@ -49,6 +49,7 @@ namespace renvoZa.Tests
         [Fact]
         public void AjaxPage_calls_AddStation_Generate_and_GetSignalList_and_answers_an_error_with_500()
         {
+            Web.Tester();
             Assert.Equal("200 \"\"", Web.Ajax("type=SpaceEdit&method=AddStation", "[[\"页面站甲\",\"页面站乙\"],\"2\"]"));
             string sta = Db.Single("SELECT staid FROM station WHERE staname = '页面站乙'");
             Db.Exec("INSERT INTO sig_space(kind, staid, spaceid, name, idx) VALUES ('YX', '{0}', 0, '全站事故总信号', 1)", sta);

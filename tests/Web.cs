@@ -55,11 +55,10 @@ namespace renvoZa.Tests
             return ctx;
         }
 
-        /// <summary>POST ajax.ashx?query with the form fields args and new (JSON arrays) by "tester", answered by AjaxPage:
-        /// the status, a space and the body.</summary>
+        /// <summary>POST ajax.ashx?query with the form fields args and new (JSON arrays) by "tester" (made by Tester), answered
+        /// by AjaxPage: the status, a space and the body.</summary>
         public static string Ajax(string query, string args, string ctor = "[]")
         {
-            Tester();
             HttpContext ctx = Request("tester", query, "args=" + HttpUtility.UrlEncode(args) + "&new=" + HttpUtility.UrlEncode(ctor));
             new AjaxPage().ProcessRequest(ctx);
             ctx.Response.Flush();
