@@ -485,7 +485,7 @@ CREATE TABLE yk_check (
 );
 
 CREATE TABLE yt_check (
-    id serial PRIMARY KEY, itemnum text NOT NULL DEFAULT '', stationid text NOT NULL,
+    id serial PRIMARY KEY, itemnum text NOT NULL DEFAULT '', stationid text NOT NULL, vol text NOT NULL DEFAULT '',
     devicename text NOT NULL DEFAULT '', content text NOT NULL DEFAULT '', checked text NOT NULL DEFAULT '',
     z1041starttomain text NOT NULL DEFAULT '', z1041stoptobackup text NOT NULL DEFAULT '',
     z1042starttobackup text NOT NULL DEFAULT '', z1042stoptomain text NOT NULL DEFAULT '',

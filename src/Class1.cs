@@ -125,15 +125,19 @@ namespace renvoZa
         public static void InitIfAdd()
         {
             List<List<string>> lstvalue = DbAssist.GetDataList("GetIfAdd");
+            // Each dictionary is filled before it is published, so a concurrent request never sees
+            // a partly filled one.
             if (dicIfAdd == null)
             {
-                dicIfAdd = new Dictionary<string, string>();
-                lstvalue.ForEach(arr => dicIfAdd.Add(arr[0], arr[1]));
+                Dictionary<string, string> dic = new Dictionary<string, string>();
+                lstvalue.ForEach(arr => dic.Add(arr[0], arr[1]));
+                dicIfAdd = dic;
             }
             if (dicIfAddID == null)
             {
-                dicIfAddID = new Dictionary<string, string>();
-                lstvalue.ForEach(arr => dicIfAddID.Add(arr[1], arr[0]));
+                Dictionary<string, string> dic = new Dictionary<string, string>();
+                lstvalue.ForEach(arr => dic.Add(arr[1], arr[0]));
+                dicIfAddID = dic;
             }
         }
 
@@ -163,15 +167,19 @@ namespace renvoZa
         public static Dictionary<string, string> InitSignalType()
         {
             List<List<string>> lstvalue = DbAssist.GetDataList("GetSignalType");
+            // Each dictionary is filled before it is published, so a concurrent request never sees
+            // a partly filled one.
             if (dicSignalType == null)
             {
-                dicSignalType = new Dictionary<string, string>();
-                lstvalue.ForEach(arr => dicSignalType.Add(arr[0], arr[1]));
+                Dictionary<string, string> dic = new Dictionary<string, string>();
+                lstvalue.ForEach(arr => dic.Add(arr[0], arr[1]));
+                dicSignalType = dic;
             }
             if (dicSignalTypeID == null)
             {
-                dicSignalTypeID = new Dictionary<string, string>();
-                lstvalue.ForEach(arr => dicSignalTypeID.Add(arr[1], arr[0]));
+                Dictionary<string, string> dic = new Dictionary<string, string>();
+                lstvalue.ForEach(arr => dic.Add(arr[1], arr[0]));
+                dicSignalTypeID = dic;
             }
             return dicSignalType;
         }
@@ -192,10 +200,14 @@ namespace renvoZa
         {
             string strFileName;
             string[] arr = strName.Split('.');
+            // Only workbooks are kept: a file that the server would run (.aspx, .ashx ...) is refused.
+            if (!new[] { "xls", "xlsx" }.Contains(arr[arr.Length - 1].ToLower())) throw new Exception("上传文件类型不正确！");
             strFileName = arr[0] + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + new Random().Next(100, 999) + "." + arr[arr.Length - 1];
             string strDevelop = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UploadFiles/" + strFileName);
             byte[] bt = new byte[fileStream.Length];
-            fileStream.Read(bt, 0, bt.Length);
+            // A stream may give fewer bytes per Read than asked, so it is read until full or ended.
+            int nRead = 0, n;
+            while (nRead < bt.Length && (n = fileStream.Read(bt, nRead, bt.Length - nRead)) > 0) nRead += n;
             File.WriteAllBytes(strDevelop, bt);
             return strFileName;
         }
@@ -208,7 +220,8 @@ namespace renvoZa
         public static UserInfo GetUserInfo()
         {
 
-            string token = System.Web.HttpContext.Current.Request.Cookies["ysh_jwt"].Value;
+            HttpCookie cookie = System.Web.HttpContext.Current.Request.Cookies["ysh_jwt"];
+            string token = cookie == null ? null : cookie.Value;
             UserCheckResult result = YshJWT.JwtHelper.CheckUserToken(token);
 
             if (!result.IsSuccess)

@@ -18,6 +18,7 @@ namespace renvoZa
         /// process.
         /// </summary>
         static Dictionary<string, Linger.Common.XmlHelper> dicHelper = null;
+        static readonly object oHelperLock = new object();
 
         public static Linger.Common.XmlHelper GetXmlObj()
         {
@@ -26,18 +27,22 @@ namespace renvoZa
 
         public static Linger.Common.XmlHelper GetXmlObj(string strFile)
         {
-            if (dicHelper == null)
-                dicHelper = new Dictionary<string, Linger.Common.XmlHelper>();
-
-            // The key is the file name exactly as passed, so two spellings of the same path load
-            // the file twice.
-            if (!dicHelper.ContainsKey(strFile))
+            // Requests run at once, so the cache is read and filled under a lock.
+            lock (oHelperLock)
             {
-                Linger.Common.XmlHelper xmlObj = new Linger.Common.XmlHelper(strFile);
-                dicHelper.Add(strFile, xmlObj);
-            }
+                if (dicHelper == null)
+                    dicHelper = new Dictionary<string, Linger.Common.XmlHelper>();
 
-            return dicHelper[strFile];
+                // The key is the file name exactly as passed, so two spellings of the same path load
+                // the file twice.
+                if (!dicHelper.ContainsKey(strFile))
+                {
+                    Linger.Common.XmlHelper xmlObj = new Linger.Common.XmlHelper(strFile);
+                    dicHelper.Add(strFile, xmlObj);
+                }
+
+                return dicHelper[strFile];
+            }
         }
 
         public static DBAdapte.DBAdapter GetAdapter(DbConnect dc)
@@ -501,35 +506,38 @@ namespace renvoZa
         #endregion
 
         /// <summary>
-        /// Any failure is logged and swallowed, so the caller cannot tell if the download worked.
-        /// The local file is created and truncated before the request is sent.
+        /// A failure is logged and thrown on, so the caller does not read a missing or partial
+        /// file. The local file is created and truncated before the request is sent; the file and
+        /// the FTP response are closed whatever happens.
         /// </summary>
         public static void DownLoadFtp(string strFilePath, System.Net.FtpWebRequest reqFTP,string strFileName)
         {
             try
             {
-                FileStream outputStream = new FileStream(strFilePath + "//" + strFileName, FileMode.Create);
-                reqFTP.Method = System.Net.WebRequestMethods.Ftp.DownloadFile;
-                System.Net.FtpWebResponse response = (System.Net.FtpWebResponse)reqFTP.GetResponse();
-                Stream ftpStream = response.GetResponseStream();
-                long cl = response.ContentLength;
-                // Copies in chunks until Read returns 0.
-                int bufferSize = 2048;
-                int readCount;
-                byte[] buffer = new byte[bufferSize];
-                readCount = ftpStream.Read(buffer, 0, bufferSize);
-                while (readCount > 0)
+                using (FileStream outputStream = new FileStream(strFilePath + "//" + strFileName, FileMode.Create))
                 {
-                    outputStream.Write(buffer, 0, readCount);
-                    readCount = ftpStream.Read(buffer, 0, bufferSize);
+                    reqFTP.Method = System.Net.WebRequestMethods.Ftp.DownloadFile;
+                    using (System.Net.FtpWebResponse response = (System.Net.FtpWebResponse)reqFTP.GetResponse())
+                    using (Stream ftpStream = response.GetResponseStream())
+                    {
+                        long cl = response.ContentLength;
+                        // Copies in chunks until Read returns 0.
+                        int bufferSize = 2048;
+                        int readCount;
+                        byte[] buffer = new byte[bufferSize];
+                        readCount = ftpStream.Read(buffer, 0, bufferSize);
+                        while (readCount > 0)
+                        {
+                            outputStream.Write(buffer, 0, readCount);
+                            readCount = ftpStream.Read(buffer, 0, bufferSize);
+                        }
+                    }
                 }
-                ftpStream.Close();
-                outputStream.Close();
-                response.Close();
             }
             catch (Exception ex)
             {
                 GudUsing.Log.Add(ex.ToString());
+                throw;
             }
         }
     }

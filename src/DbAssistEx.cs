@@ -15,6 +15,7 @@ namespace renvoZa
         /// Separate from the cache in DbAssist, so a file used by both classes is loaded twice.
         /// </summary>
         static Dictionary<string, Linger.Common.XmlHelper> dicHelper = null;
+        static readonly object oHelperLock = new object();
 
         public static Linger.Common.XmlHelper GetXmlObj()
         {
@@ -23,16 +24,20 @@ namespace renvoZa
 
         public static Linger.Common.XmlHelper GetXmlObj(string strFile)
         {
-            if (dicHelper == null)
-                dicHelper = new Dictionary<string, Linger.Common.XmlHelper>();
-
-            if (!dicHelper.ContainsKey(strFile))
+            // Requests run at once, so the cache is read and filled under a lock.
+            lock (oHelperLock)
             {
-                Linger.Common.XmlHelper xmlObj = new Linger.Common.XmlHelper(strFile);
-                dicHelper.Add(strFile, xmlObj);
-            }
+                if (dicHelper == null)
+                    dicHelper = new Dictionary<string, Linger.Common.XmlHelper>();
 
-            return dicHelper[strFile];
+                if (!dicHelper.ContainsKey(strFile))
+                {
+                    Linger.Common.XmlHelper xmlObj = new Linger.Common.XmlHelper(strFile);
+                    dicHelper.Add(strFile, xmlObj);
+                }
+
+                return dicHelper[strFile];
+            }
         }
 
         public static DBAdapte.DBAdapter GetAdapter(string strConn)

@@ -39,17 +39,19 @@ namespace renvoZa
         {
             Type type = instance.GetType();
             IMemberAccessor ima ;
-            // The cache is static and unsynchronized; two threads missing at once can both call
-            // Add, and the second Add throws.
-            classAccessors.TryGetValue(type, out ima);
-            if (ima == null)
+            // The cache is static and shared by the requests, so it is read and filled under a lock.
+            lock (classAccessors)
             {
-                // Builds DynamicMethod<T> for the runtime type; the as-cast yields null if that
-                // type does not implement IMemberAccessor.
-                ima = Activator.CreateInstance(
-                    typeof(DynamicMethod<>).MakeGenericType(instance.GetType()))
-                    as IMemberAccessor;
-                classAccessors.Add(type, ima);
+                classAccessors.TryGetValue(type, out ima);
+                if (ima == null)
+                {
+                    // Builds DynamicMethod<T> for the runtime type; the as-cast yields null if that
+                    // type does not implement IMemberAccessor.
+                    ima = Activator.CreateInstance(
+                        typeof(DynamicMethod<>).MakeGenericType(instance.GetType()))
+                        as IMemberAccessor;
+                    classAccessors.Add(type, ima);
+                }
             }
             return ima;
         }

@@ -113,21 +113,22 @@ namespace renvoZa
             {
                 FtpWebRequest ftp = ConnectFtp("");
                 ftp.Method = WebRequestMethods.Ftp.ListDirectory;
-                WebResponse response = ftp.GetResponse();
-                StreamReader stream = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8);
-                string str = stream.ReadLine();
-                while (str != null)
+                // The response and its stream are closed however the listing ends.
+                using (WebResponse response = ftp.GetResponse())
+                using (StreamReader stream = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8))
                 {
-                    lsfile.Append(str);
-                    lsfile.Append("\n");
-                    str = stream.ReadLine();
+                    string str = stream.ReadLine();
+                    while (str != null)
+                    {
+                        lsfile.Append(str);
+                        lsfile.Append("\n");
+                        str = stream.ReadLine();
+                    }
+                    // Drops the trailing "\n" added after the last line. An empty listing makes
+                    // LastIndexOf return -1, Remove throws, and the catch returns an empty array.
+                    lsfile.Remove(lsfile.ToString().LastIndexOf('\n'), 1);
+                    return lsfile.ToString().Split('\n');
                 }
-                // Drops the trailing "\n" added after the last line. An empty listing makes
-                // LastIndexOf return -1, Remove throws, and the catch returns an empty array.
-                lsfile.Remove(lsfile.ToString().LastIndexOf('\n'), 1);
-                stream.Close();
-                response.Close();
-                return lsfile.ToString().Split('\n');
             }
             catch (Exception ex)
             {

@@ -14,7 +14,9 @@ namespace renvoZa
         {
             string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
             string path = baseDirectory + "/conn/excelfile/";
-            string str3 = "/ExportExcel/StandardSignalRela.xls";
+            // Each export writes a file of its own, so exports that run at once do not overwrite each other.
+            string strExportName = "StandardSignalRela_" + Guid.NewGuid().ToString("N");
+            string str3 = "/ExportExcel/" + strExportName + ".xls";
             string destinationArchiveFileName = baseDirectory + str3;
             string tableid = "StandardSignalRela.xls";
 
@@ -57,14 +59,14 @@ namespace renvoZa
             }
             return ("/GetFile.aspx?arg=attachment;&name=" +
                 HttpUtility.UrlEncode("监控信息表梳理结果.xls") +
-                "&path=" + tableid.Replace(".xls", ""));
+                "&path=" + strExportName);
         }
 
         public string Versiondownload(string strVersion,string strFileName)
         {
             string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
             string path = baseDirectory + "/conn/excelfile/";
-            string str3 = "/ExportExcel/CardingVersion.xls";
+            string str3 = "/ExportExcel/CardingVersion_" + Guid.NewGuid().ToString("N") + ".xls";
             string destinationArchiveFileName = baseDirectory + str3;
             string tableid = "RunStationVersion.xls";
 

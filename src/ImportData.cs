@@ -325,8 +325,10 @@ namespace renvoZa
 
                         }
 
-                        // The selected deletes are sent together as one batch.
+                        // The selected deletes are sent together as one batch. The bays stay, so they
+                        // are loaded for the rows to find them.
                         DbAssist.ExcuteHudgeSql(lsSql);
+                        spacelist.LoadSpaces();
                     }
 
 
@@ -685,6 +687,7 @@ namespace renvoZa
                     if (!string.IsNullOrEmpty(mainSpaceId))
                     {
                         space.Id = mainSpaceId;
+                        space.LoadDevice();
                     }
                     else
                     {
@@ -697,6 +700,7 @@ namespace renvoZa
                         if ((strInsertNode == "InsertImportYX" || strInsertNode == "InsertImportYK" || strInsertNode == "InsertImportYC") && (strSpaceType.Equals("") && strSpaceName.Equals("")) && !(idByLogicNum = getSpace(strSta, strLogicSpaceNum)).Equals(""))
                         {
                             space.Id = idByLogicNum;
+                            space.LoadDevice();
                         }
                         else
                         {

@@ -402,6 +402,8 @@ namespace renvoZa
                 JavaScriptArray arrEMS = new JavaScriptArray();
                 if (dicIDTable.ContainsKey(strEMSID) && dicResult.ContainsKey(dicIDTable[strEMSID]))
                     arrEMS.AddRange(dicResult[dicIDTable[strEMSID]]);
+                else
+                    continue;   // no record of this point in its table: nothing to import
 
                 if (lstFields.Contains("PNT_ID"))
                 {

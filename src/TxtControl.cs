@@ -30,7 +30,8 @@ namespace renvoZa
         {
             try
             {
-                // FileMode.Create truncates an existing file. Errors are logged, not thrown.
+                // FileMode.Create truncates an existing file. Errors are logged and thrown on, so
+                // the caller knows the text was not saved.
                 FileStream fs = new FileStream(strFile, FileMode.Create);
                 StreamWriter sw = new StreamWriter(fs);
                 sw.Write(strContent);
@@ -39,6 +40,7 @@ namespace renvoZa
             catch (Exception ex)
             {
                 ExceptHelper.LogMsg(ex);
+                throw;
             }
         }
     }

@@ -55,6 +55,7 @@ namespace renvoZa
                 case "id": this.Id = dr[dicIndex[s]].ToString(); break;
                 case "itemnum": this.Itemnum = dr[dicIndex[s]].ToString(); break;
                 case "stationid": this.Stationid = dr[dicIndex[s]].ToString(); break;
+                case "vol": this.Vol = dr[dicIndex[s]].ToString(); break;
                 case "devicename": this.DeviceName = dr[dicIndex[s]].ToString(); break;
                 case "content": this.Content = dr[dicIndex[s]].ToString(); break;
                 case "checked": this.Checked = dr[dicIndex[s]].ToString(); break;

@@ -196,11 +196,11 @@ namespace renvoZa
             {
                 for (int j = 0; j < lstResult.Count - i - 1; j++)
                 {
-                    // When the left item is empty, no swap happens, even if the right item is a
-                    // number. That is why an empty item only sinks while it is on the left.
-                    if (lstResult[j][5] != "")
+                    // An empty left item is swapped with a numbered right one, and an empty right
+                    // item is never swapped, so the empty items sink to the end.
+                    if (lstResult[j + 1][5] != "")
                     {
-                        if (lstResult[j + 1][5] == "")
+                        if (lstResult[j][5] == "")
                         {
                             tempLst = lstResult[j + 1];
                             lstResult[j + 1] = lstResult[j];

@@ -92,6 +92,24 @@ namespace renvoZa.Tests
             finally { Web.Config("EMS", "Open3000"); }
         }
 
+        [Fact]
+        public void ImportFromEMS_by_D5000_database_leaves_out_a_listed_point_without_its_record()
+        {
+            // 220kV北湖变 (1003): a point of record 32 at column 5, and no record 32
+            Ems.ExecuteCommand("INSERT INTO substation VALUES (1003, '220kV北湖变', 1) ON CONFLICT DO NOTHING; INSERT INTO bay VALUES (31, '北湖2211', 1003) ON CONFLICT DO NOTHING;" +
+                "INSERT INTO breaker VALUES ((407::bigint << 48) + 31, '北湖2211断路器位置', 1003, 1, 31, 1, '1', 'Y'), " +
+                "((407::bigint << 48) + (5::bigint << 32) + 32, '北湖2211保护动作', 1003, 1, 31, 2, '1', 'Y') ON CONFLICT DO NOTHING");
+            string sta = Station("EMS导入站北湖");
+            Web.Config("EMS", "D5000");
+            try
+            {
+                Assert.True(new ImportEMS().ImportFromEMS(sta, "1003", "1", "1.0", "0", "0", "0", new List<string> { "1", "0", "0", "0" }, "1"));
+                Web.End();
+                Assert.Equal("220kV/北湖2211/北湖2211断路器位置/1/1/1/" + ((407L << 48) + 31), Signals(sta)[0]);
+            }
+            finally { Web.Config("EMS", "Open3000"); }
+        }
+
         /// <summary>An FTP server (Debian's python3-pyftpdlib) on 127.0.0.1 serving dir, for at most a minute.</summary>
         static Process Ftp(string dir, int port)
         {
@@ -139,6 +157,12 @@ namespace renvoZa.Tests
                 Assert.Equal(new[] { "220kV/东湖2211/东湖2211断路器位置/1/1//|220kV/东湖2212/东湖2212断路器位置/2/3//",
                                      "220kV/东湖2211/东湖2211电流/1|220kV/东湖2212/东湖2212电流/2",
                                      "东湖2211/东湖2211断路器遥控/东湖2211断路器遥控/1|东湖2212/东湖2212断路器遥控/东湖2212断路器遥控/2" }, Signals(sta));
+
+                // the newest point file cannot be fetched (a folder of that name): the import fails, nothing is deleted
+                Directory.CreateDirectory(Path.Combine(dir, "export", "1001_point_20250103.txt"));
+                Web.Tester();
+                Assert.ThrowsAny<Exception>(() => new ImportEMS().ImportFromEMS(sta, "1001", "1", "1.1", "0", "0", "0", Types, "1"));
+                Assert.Equal(2, Signals(sta)[0].Split('|').Length);
 
                 // an id without files: the file read fails before anything is deleted
                 Web.Tester();

@@ -158,24 +158,31 @@ namespace renvoZa.Tests
             Assert.Equal(keep, Db.Single("SELECT sigid FROM v_yx WHERE staid = '{0}' AND yxpoint = '1'", sta));
             Assert.Equal("2", Db.Single("SELECT count(*) FROM v_yc WHERE staid = '{0}'", sta));
 
-            // append: nothing is deleted, the rows are added; a row with a bay's CIM id goes to that bay
+            // append: nothing is deleted, the rows are added; rows with a bay's CIM id go to that bay and share its breaker
             Web.Tester();
             string cim = Db.Id("INSERT INTO space(spacenum, staid, volid, stid, cimid) VALUES ('母联', '{0}', '12', 31, 'CIM-9') RETURNING spaceid", sta);
             var cimRow = new[] { "", "", "", "断路器", "CIM-9", "", "", "母联2012断路器位置", "9", "", "", "", "", "", "", "", "", "" };
-            ImportData.UseCellCopyCell(sta, YxColumns(new[] { cimRow }), Columns(YK, 11), Columns(YC, 12), Columns(YT, 8), "1", "1.2", "0", "0", "1", new List<string> { "1", "0", "0", "0" }, "1");
+            var cimRow2 = new[] { "", "", "", "断路器", "CIM-9", "", "", "母联2012断路器SF6告警", "10", "", "", "", "", "", "", "", "", "" };
+            ImportData.UseCellCopyCell(sta, YxColumns(new[] { cimRow, cimRow2 }), Columns(YK, 11), Columns(YC, 12), Columns(YT, 8), "1", "1.2", "0", "0", "1", new List<string> { "1", "0", "0", "0" }, "1");
             Web.End();
             Assert.Equal(cim, Db.Single("SELECT spaceid FROM v_yx WHERE staid = '{0}' AND yxpoint = '9'", sta));
+            Assert.Equal("1", Db.Single("SELECT count(*) FROM device WHERE spaceid = '{0}'", cim));
             Db.Exec("DELETE FROM sig_device WHERE staid = '{0}' AND spaceid = '{1}'", sta, cim);
             ImportData.UseCellCopyCell(sta, YxColumns(YX.Skip(1).Take(1).ToArray()), Columns(YK, 11), Columns(YC, 12), Columns(YT, 8), "1", "1.2", "0", "0", "1", new List<string> { "1", "1", "0", "0" }, "1");
             Web.End();
             Assert.Equal(4, int.Parse(Db.Single("SELECT count(*) FROM v_yx WHERE staid = '{0}' AND signalid LIKE 'dev_%'", sta)));
             Assert.Equal("4", Db.Single("SELECT count(*) FROM v_yc WHERE staid = '{0}'", sta));
 
-            // replace one kind: the YC of the station are imported anew
-            Web.Tester();
-            ImportData.UseCellCopyCell(sta, YxColumns(YX.Take(1).ToArray()), Columns(YK, 11), Columns(YC.Take(1).ToArray(), 12), Columns(YT, 8), "1", "1.3", "0", "0", "0", new List<string> { "0", "1", "0", "0" }, "1");
-            Web.End();
-            Assert.Equal("城东线2211电流", Db.Column("SELECT signalname FROM v_yc WHERE staid = '{0}'", sta));
+            // replace one kind, twice: the YC of the station are imported anew, into the bays that are there
+            var unknown = new[] { "999kV", "线路间隔", "未知间隔", "断路器", "", "未知间隔电流", "A", "是", "3", "", "", "" };
+            foreach (string version in new[] { "1.3", "1.4" })
+            {
+                Web.Tester();
+                ImportData.UseCellCopyCell(sta, YxColumns(YX.Take(1).ToArray()), Columns(YK, 11), Columns(new[] { YC[0], unknown }, 12), Columns(YT, 8), "1", version, "0", "0", "0", new List<string> { "0", "1", "0", "0" }, "1");
+                Web.End();
+            }
+            Assert.Equal("城东线2211电流|未知间隔电流", Db.Column("SELECT signalname FROM v_yc WHERE staid = '{0}' ORDER BY ycpoint::int", sta));
+            Assert.Equal("1", Db.Single("SELECT count(*) FROM space WHERE staid = '{0}' AND spacenum = '未知间隔'", sta));
             Assert.Equal(4, int.Parse(Db.Single("SELECT count(*) FROM v_yx WHERE staid = '{0}' AND signalid LIKE 'dev_%'", sta)));
         }
     }

@@ -44,6 +44,7 @@ namespace renvoZa.Tests
         {
             Assert.Throws<UnauthorizedAccessException>(() => AjaxPage.Login(Web.Request("nobody")));
             Assert.Throws<UnauthorizedAccessException>(() => AjaxPage.Login(Web.Request(null)));
+            Assert.Null(Class1.GetUserInfo());   // no token cookie: no user
         }
 
         [Fact]

@@ -113,13 +113,25 @@ namespace renvoZa.Tests
             Assert.Equal("", TxtControl.GetTemplate(file + ".missing"));
         }
 
+        /// <summary>An upload that gives at most two bytes a read, as a network stream may.</summary>
+        class Trickle : MemoryStream
+        {
+            public Trickle(byte[] bytes) : base(bytes) { }
+            public override int Read(byte[] buffer, int offset, int count) { return base.Read(buffer, offset, Math.Min(count, 2)); }
+        }
+
         [Fact]
         public void SaveFile_puts_the_upload_in_UploadFiles_under_a_new_name()
         {
-            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UploadFiles"));
-            string name = new Class1().SaveFile(new MemoryStream(new byte[] { 1, 2, 3 }), "点表.v2.xls");
+            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UploadFiles");
+            Directory.CreateDirectory(dir);
+            string name = new Class1().SaveFile(new Trickle(new byte[] { 1, 2, 3, 4, 5 }), "点表.v2.xls");
             Assert.Matches(@"^点表_\d{17}\.xls$", name);
-            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UploadFiles", name)));
+            Assert.Equal(new byte[] { 1, 2, 3, 4, 5 }, File.ReadAllBytes(Path.Combine(dir, name)));
+            // a page or handler the server would run is not kept
+            int count = Directory.GetFiles(dir).Length;
+            Assert.Equal("上传文件类型不正确！", Assert.Throws<Exception>(() => new Class1().SaveFile(new MemoryStream(new byte[] { 1 }), "点表.aspx")).Message);
+            Assert.Equal(count, Directory.GetFiles(dir).Length);
         }
     }
 }

@@ -101,13 +101,17 @@ namespace renvoZa.Tests
         {
             string sta = CardedStation("220kV导出变电站");
             string url = new ExportExcel().ExportStandardSignalRela(sta);
-            Assert.Equal("/GetFile.aspx?arg=attachment;&name=" + HttpUtility.UrlEncode("监控信息表梳理结果.xls") + "&path=StandardSignalRela", url);
-            var sheets = Read("StandardSignalRela.xls");
-            // YX by point (the sort swaps unnumbered rows forward); the transformer side takes the station's middle voltage
-            Assert.Equal(new[] { "1:220kV:2212::220kV2212线路保护动作:::未匹配标准，多余可保留", "2:220kV:2212::220kV2212控制回路断线:::未匹配标准，多余可保留",
-                                 "3:220kV:2212::2212断路器位置:2212断路器位置::匹配标准，一致", "4:110kV:#1主变中压侧:1:#1主变中压侧过负荷:::未匹配标准，多余可保留",
-                                 "5:220kV:2211:2:2211间隔温度越限::否:未匹配标准，多余可保留",
-                                 "6:220kV:2211:5:220kV城东线2211线路保护动作:220kV2211线路保护动作:是:匹配标准，一致" },
+            Assert.Matches("^/GetFile.aspx\\?arg=attachment;&name=" + HttpUtility.UrlEncode("监控信息表梳理结果.xls") + "&path=StandardSignalRela_[0-9a-f]{32}$", url);
+            string file = url.Substring(url.IndexOf("&path=") + 6) + ".xls";
+            // another station's export, made before this one is downloaded, has a file of its own
+            Assert.NotEqual(url, new ExportExcel().ExportStandardSignalRela(Station("220kV另一导出变电站")));
+            var sheets = Read(file);
+            // YX by point, unnumbered rows last; the transformer side takes the station's middle voltage
+            Assert.Equal(new[] { "1:110kV:#1主变中压侧:1:#1主变中压侧过负荷:::未匹配标准，多余可保留",
+                                 "2:220kV:2211:2:2211间隔温度越限::否:未匹配标准，多余可保留",
+                                 "3:220kV:2211:5:220kV城东线2211线路保护动作:220kV2211线路保护动作:是:匹配标准，一致",
+                                 "4:220kV:2212::220kV2212线路保护动作:::未匹配标准，多余可保留", "5:220kV:2212::220kV2212控制回路断线:::未匹配标准，多余可保留",
+                                 "6:220kV:2212::2212断路器位置:2212断路器位置::匹配标准，一致" },
                 sheets[0].Select(r => r.Split('|')).Select(c => string.Join(":", c[0], c[1], c[3], c[5], c[7], c[8], c[12], c[16])));
             Assert.Equal(new[] { "1|220kV|线路间隔|2212|断路器|2212断路器电流||||220kV.2212/2212断路器电流||" }, sheets[1]);
             Assert.Equal(new[] { "1|220kV|线路间隔|2212|2212断路器遥控|2212|||" }, sheets[2]);
@@ -120,10 +124,15 @@ namespace renvoZa.Tests
             string sta = CardedStation("220kV版本导出变电站");
             string ver = SignalVersion.SaveSignalContent(sta, "", "", "1", sta + "I", "", "");
             string url = new ExportExcel().Versiondownload(ver, "城东变.xls");
-            Assert.Equal("/conn/ashx/GetFile.ashx?arg=attachment;&name=" + HttpUtility.UrlEncode("城东变.xls") + "&path=" + AppDomain.CurrentDomain.BaseDirectory + "/ExportExcel/CardingVersion.xls", url);
+            Assert.Matches("^/conn/ashx/GetFile.ashx\\?arg=attachment;&name=" + HttpUtility.UrlEncode("城东变.xls") + "&path=" +
+                System.Text.RegularExpressions.Regex.Escape(AppDomain.CurrentDomain.BaseDirectory) + "/ExportExcel/CardingVersion_[0-9a-f]{32}.xls$", url);
+            string file = Path.GetFileName(url);
+            // a download of another version, made before this one is fetched, writes a file of its own
+            string other = new ExportExcel().Versiondownload("999999", "空.xls");
+            Assert.NotEqual(file, Path.GetFileName(other));
             Assert.Equal(new[] { "BH|1|220kV|线路间隔|2211||5||220kV城东线2211线路保护动作|220kV2211线路保护动作||事故|是|||0|||||",
                                  "|6|110kV|主变中压侧|#1主变中压侧||1||#1主变中压侧过负荷|||||||4|||||" },
-                Read("CardingVersion.xls")[0].Where((r, i) => i == 0 || i == 5));
+                Read(file)[0].Where((r, i) => i == 0 || i == 5));
 
             HttpContext ctx = Web.Request("tester", url.Substring(url.IndexOf('?') + 1));
             new GetFile().ProcessRequest(ctx);
@@ -131,12 +140,11 @@ namespace renvoZa.Tests
             ctx = Web.Request("tester", "path=" + HttpUtility.UrlEncode(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql/SignalData.xml")));
             new GetFile().ProcessRequest(ctx);
             Assert.Equal(404, ctx.Response.StatusCode);
-            ctx = Web.Request(null, "path=CardingVersion");
+            ctx = Web.Request(null, "path=" + Path.GetFileNameWithoutExtension(file));
             new GetFile().ProcessRequest(ctx);
             Assert.Equal(403, ctx.Response.StatusCode);
 
-            new ExportExcel().Versiondownload("999999", "空.xls");
-            Assert.All(Read("CardingVersion.xls")[0], r => Assert.Equal("", r.Replace("|", "")));
+            Assert.All(Read(Path.GetFileName(other))[0], r => Assert.Equal("", r.Replace("|", "")));
         }
     }
 }
