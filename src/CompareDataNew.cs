@@ -252,7 +252,8 @@ namespace renvoZa
         }
         protected int GetDeviceIndex(string strDeviceId)
         {
-            return dictDeviceIndex[strDeviceId][0];
+            // Without loaded devices (bDevice false) every device has the same order.
+            return dictDeviceIndex.ContainsKey(strDeviceId) ? dictDeviceIndex[strDeviceId][0] : 0;
         }
         protected string GetDeviceDtName(string strDeviceId)
         {

@@ -110,9 +110,9 @@ namespace renvoZa
             if (circuit2)
                 return 1;
 
-            // Only s1's voltage is tested here, so a 0.38kV s1 skips the alarm-level and
-            // communication rules regardless of s2.
-            if (yx1.Voltage == "0.38kV")
+            // A 0.38kV signal on either side skips the alarm-level and communication rules, so
+            // the order is the same whichever signal comes first.
+            if (yx1.Voltage == "0.38kV" || yx2.Voltage == "0.38kV")
                 return CompareByDevicePresence(s1, s2);
 
             string warnLevel1 = yx1.WarnLevel;
@@ -512,7 +512,8 @@ namespace renvoZa
 
         protected int GetDeviceIndex(string strDeviceId)
         {
-            return dictDeviceIndex[strDeviceId];
+            // Without loaded devices (bDevice false) every device has the same order.
+            return dictDeviceIndex.ContainsKey(strDeviceId) ? dictDeviceIndex[strDeviceId] : 0;
         }
 
         protected int GetSpaceIndex(string strSpaceId)

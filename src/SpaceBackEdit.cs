@@ -170,6 +170,8 @@ namespace renvoZa
                     // A true result means another request already holds this space, so the row is
                     // skipped and left in its current state.
                     if (SetExecuteSpace(spaceid, true)) continue;
+                    // Recorded at once, so a failure of the check below releases this claim.
+                    currSpaceID = spaceid;
                     var nCheck = DbAssist.HasDataEx(DbConnect.ConnMain, "SpaceEditSql.xml", "CheckExecuteTask", lst[EXECID]);
                     if (nCheck == 0)
                     {
@@ -178,7 +180,6 @@ namespace renvoZa
                         SetExecuteSpace(spaceid, false);
                         continue;
                     }
-                    currSpaceID = spaceid;
                     // The first space is loaded from scratch and later ones come from the same
                     // station object. This assumes all rows share one station.
                     if (cSpace == null) cSpace = new CSpace(spaceid); else cSpace = cSpace.Station.GetSpace(spaceid);
@@ -334,13 +335,14 @@ namespace renvoZa
                 {
                     string spaceid = lst[SPACEID];
                     if (SetExecuteSpace(spaceid, true)) continue;
+                    // Recorded at once, so a failure of the check below releases this claim.
+                    currSpaceID = spaceid;
                     var nCheck = DbAssist.HasDataEx(DbConnect.ConnMain, "SpaceEditSql.xml", "CheckExecuteTask", lst[EXECID]);
                     if (nCheck == 0)
                     {
                         SetExecuteSpace(spaceid, false);
                         continue;
                     }
-                    currSpaceID = spaceid;
                     if (cSpace == null) cSpace = new CSpace(spaceid); else cSpace = cSpace.Station.GetSpace(spaceid);
                     SpaceExecuteSelfCheck(cSpace, lst,staVol);
                     SetExecuteSpace(spaceid, false);

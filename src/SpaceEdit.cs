@@ -216,7 +216,7 @@ namespace renvoZa
             List<string> arrSonSpaceID = new List<string>();
             
             //判断是否为线路变 找出与变电站关联的线路
-            string strLine = DbAssist.GetSingleEx(strXmlFile, "GetStationHighVolLine", new object[] { strStaID }).ToString();
+            string strLine = CommonOpe.ToStr(DbAssist.GetSingleEx(strXmlFile, "GetStationHighVolLine", new object[] { strStaID }), "");
            
             // Transformer child bay types are looked up first for the voltage and the station's
             // high-voltage line, falling back to voltage only when nothing matches.
@@ -792,9 +792,9 @@ namespace renvoZa
                         if (Regex.IsMatch(strSpaceSignal, strKey) && (string.IsNullOrEmpty(strDevice) || strSpaceSignal.Contains(strDevice)))
                         {
                             //判断是否是总信号和其余关键字交叉，如是且是子信号，则不能匹配，若是总信息，则能匹配
-                            bool isCharMixed = lsTotalKey.Exists((string key) => Regex.IsMatch(strSpaceSignal, key.Replace("%", ".*")) && key != strKey);
+                            bool isCharMixed = lsTotalKey.Exists((string key) => Regex.IsMatch(strSpaceSignal, key.Replace("%", ".*")) && key != lsKey[i]);
                             //还要判断是否包含
-                            bool isCharInclude = lsTotalKey.Exists((string key) => Regex.IsMatch(strSpaceSignal, key.Replace("%", ".*")) && key != strKey && strKey.Contains(key));
+                            bool isCharInclude = lsTotalKey.Exists((string key) => Regex.IsMatch(strSpaceSignal, key.Replace("%", ".*")) && key != lsKey[i] && lsKey[i].Contains(key));
 
                             // A signal is accepted when its text matches no other card key, or
                             // when every other key it matches is contained in the current key. It

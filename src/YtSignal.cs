@@ -514,9 +514,9 @@ namespace renvoZa
                 case "ifytmtosstoponesecond":
                     this.IfYTMToSStopOneSecond = dr[dicIndex[s]].ToString(); break;
                 case "ifytmtomstarttwosecond":
-                    this.DevName = dr[dicIndex[s]].ToString(); break;
+                    this.IfYTMToSStartTwoSecond = dr[dicIndex[s]].ToString(); break;
                 case "ifytmtosstoptwofirst":
-                    this.DevName = dr[dicIndex[s]].ToString(); break;
+                    this.IfYTMToMStopTwoFirst = dr[dicIndex[s]].ToString(); break;
                 case "ytmainappraisefirst":
                     // Raw result code. The setter converts it to the two-way main-channel result
                     // at once.

@@ -18,12 +18,12 @@ namespace renvoZa
         /// <summary>
         /// Returns the item's edited bay ids as a comma list with id 0 dropped. The list is wrapped
         /// in commas so ",0," also matches at the ends, e.g. "0,5" becomes ",0,5," then ",5," then
-        /// "5".
+        /// "5", and "5,0,7" becomes "5,7".
         /// </summary>
         public static string GetEditSpaByItem(string itemid)
         {
             List<string> lsSpaceids = DbAssist.GetDataEx("SignalData.xml", "SelectEditSpaces", itemid);
-            return ("," + string.Join(",", lsSpaceids) + ",").Replace(",0,", "").TrimStart(',').TrimEnd(',');
+            return ("," + string.Join(",", lsSpaceids) + ",").Replace(",0,", ",").TrimStart(',').TrimEnd(',');
         }
 
         /// <summary>

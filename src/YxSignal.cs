@@ -643,9 +643,7 @@ namespace renvoZa
                 case "firstalert":
                     FirstAlert = dr[dicIndex[s]].ToString();
                     break;
-                // This case label is matched against the incoming column name exactly as written.
-                // A column named "firsterror" falls to the default branch.
-                case "firsterrot":
+                case "firsterror":
                     FirstError = dr[dicIndex[s]].ToString();
                     break;
                 case "ifdirectcollect":

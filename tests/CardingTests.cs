@@ -41,6 +41,8 @@ namespace renvoZa.Tests
             string none = Field(sta, bay, "2211间隔温度越限");
             string similar = Field(sta, bay, "2211回路断线告警");
             string spare = Field(sta, bay, "备用");
+            // a card key with % takes a field signal of another signal type as well
+            string keyOtherType = Db.Id("INSERT INTO sig_space(kind, staid, spaceid, name, sigtype) VALUES ('YX', '{0}', '{1}', '2211开关分位', '1') RETURNING sigid", sta, bay);
 
             new SpaceEdit().AutoRela(sta);
             string Rela(string id) => Db.Single("SELECT r.suggestid || ':' || coalesce(t.definition, '-') FROM sig_rela r LEFT JOIN sig_standard t ON t.stanid = r.stanid WHERE r.sigid = '{0}'", id);
@@ -50,11 +52,12 @@ namespace renvoZa.Tests
             Assert.Equal("4:-", Rela(none));
             Assert.Equal("0:220kV2211控制回路断线", Rela(similar));
             Assert.Equal("4:-", Rela(spare));
-            Assert.Equal(6, int.Parse(Db.Single("SELECT count(*) FROM sig_rela WHERE staid = '{0}'", sta)));
+            Assert.Equal("1:2211断路器位置", Rela(keyOtherType));
+            Assert.Equal(7, int.Parse(Db.Single("SELECT count(*) FROM sig_rela WHERE staid = '{0}'", sta)));
 
-            Assert.Equal(new[] { 6, 6, 0, 3, 3, 0 }, SpaceEdit.GetStatistics(sta));
+            Assert.Equal(new[] { 7, 7, 0, 3, 3, 0 }, SpaceEdit.GetStatistics(sta));
             var rows = SpaceEdit.GetSpaceSignalRela(sta);
-            Assert.Equal(6, rows.Count);
+            Assert.Equal(7, rows.Count);
             Assert.Equal(new[] { "220kV", "线路间隔", "2211", "220kV城东线2211线路保护动作", "220kV2211线路保护动作", "0" },
                 new[] { rows[0][1], rows[0][2], rows[0][3], rows[0][7], rows[0][8], rows[0][16] });
             Assert.Empty(SpaceEdit.GetSpaceSignalRela(""));

@@ -53,6 +53,15 @@ namespace renvoZa.Tests
             Assert.Contains("DEV:2251断路器乙合位", Names("sig_device", "deciid = '{0}'", dev));
             // the principle's voltage selects the principle rules for the standard signals
             Assert.Equal("MAIN:2251断路器油压低闭锁", Names("sig_standard", "deciid = '{0}'", dev));
+
+            // a main rule with an explanation: the signal takes its flag and text, and keeps the remark and order it has without one
+            string sta = Db.Single("SELECT staid FROM space WHERE spaceid = '{0}'", bay);
+            Db.Exec("INSERT INTO signal_explain(ruleid, flag, explain) SELECT ruleid::text, '1', '说明' FROM rule_device WHERE kind = 'MAIN'");
+            string explained;
+            try { explained = Bay(sta, "2252"); }
+            finally { Db.Exec("DELETE FROM signal_explain"); }
+            string Main(string b) => Db.Single("SELECT explainflag || ':' || explain || ':' || remark || ':' || idx FROM sig_device WHERE kind = 'MAIN' AND deciid = '{0}'", Breaker(b));
+            Assert.Equal(Main(bay).Replace("0::", "1:说明:"), Main(explained));
         }
 
         [Fact]

@@ -46,7 +46,7 @@ namespace renvoZa.Tests
             string sta = Station("220kV列表变电站");
             Db.Exec("UPDATE sig_space SET lightplate = '1', warnlevel = '2' WHERE staid = '{0}' AND spaceid = 0 AND kind = 'YX'", sta);
             Db.Exec("INSERT INTO yk_check(stationid, devicename, z1041tomain) VALUES ('{0}', '2212断路器', '√')", sta);
-            Db.Exec("INSERT INTO yt_check(stationid, devicename, content) VALUES ('{0}', '#1主变', '档位')", sta);
+            Db.Exec("INSERT INTO yt_check(stationid, vol, devicename, content) VALUES ('{0}', '220kV', '#1主变', '档位')", sta);
             Db.Exec("INSERT INTO sig_audit(itemid, nodeid, kind, signalid, ifaudit, basesignal, checkbase) SELECT 'L1', 'n1', 'GJ', signalid, '1', '基准', '核对' " +
                     "FROM v_gj WHERE staid = '{0}' AND spaceid = 0", sta);
             Web.Tester();
@@ -61,7 +61,12 @@ namespace renvoZa.Tests
             Assert.Equal("浙江.220kV列表变电站/2212断路器控制回路断线|浙江.220kV列表变电站/2211断路器控制回路断线|浙江.220kV列表变电站/220kV.全站/事故总信号",
                 Texts(List<GjSignal>("GetGJSignal", sta), s => s.SignalAlert));
             Assert.Equal(sta + "|2212断路器|√", Texts(List<YkImport>("GetYkImportByStation", sta), s => s.Stationid + "|" + s.DeviceName + "|" + s.Z1041ToMain));
-            Assert.Equal("#1主变|档位", Texts(List<YtImport>("GetYtImportByStation", sta), s => s.DeviceName + "|" + s.Content));
+            Assert.Equal("220kV|#1主变|档位", Texts(List<YtImport>("GetYtImportByStation", sta), s => s.Vol + "|" + s.DeviceName + "|" + s.Content));
+            // columns of the readers' own: the first-level alarm mark; the main station's second-stage switch flags (0: /)
+            Assert.Equal("△", TableControl.GetSignal<YxSignal>("SELECT 'sta_1' AS signalid, '1' AS firsterror").Single().FirstError);
+            YtSignal yt = TableControl.GetSignal<YtSignal>(Db.Main, "SELECT '#1主变' AS devname, '0' AS ifytmtomstarttwosecond, '0' AS ifytmtosstoptwofirst",
+                new[] { "devname", "ifytmtomstarttwosecond", "ifytmtosstoptwofirst" }).Single();
+            Assert.Equal("#1主变|/|/", yt.DevName + "|" + yt.IfYTMToSStartTwoSecond + "|" + yt.IfYTMToMStopTwoFirst);
             GJAuditInfo gj = List<GJAuditInfo>("GetGJAuditSignal", sta, "L1", "n1").Single(s => s.IfAudit != "");
             Assert.Equal("sta_|1|基准|核对", gj.SignalID.Substring(0, 4) + "|" + gj.IfAudit + "|" + gj.BaseSignal + "|" + gj.CheckBase);
             Assert.Equal(yx.Count, List<YXAuditInfo>("GetYXAuditSignal", sta, "L1", "n1").Count);
@@ -93,6 +98,18 @@ namespace renvoZa.Tests
             // the newer order: within a bay broken control circuits, then by warn level (the breaker's 3 before none)
             Assert.Equal("2211断路器位置|全站事故总信号|220kV2212控制回路断线|2212断路器位置|220kV2212线路保护动作|220kV2211控制回路断线|220kV2211线路保护动作",
                 Texts(ComparerControlNew.ComparerYx(sta, List<YxSignal>("GetAllYXSig", sta)), s => s.MainSignal));
+            // a 0.38kV signal goes by device whichever side it is on, not by warn level
+            var sig = List<YxSignal>("GetAllYXSig", sta);
+            YxSignal low = sig.Single(s => s.MainSignal == "220kV2212线路保护动作"), breaker = sig.Single(s => s.MainSignal == "2212断路器位置");
+            low.Voltage = "0.38kV"; low.WarnLevel = "1"; breaker.WarnLevel = "2"; breaker.IfLocation = "0";
+            var newer = new YxCompareNew(sta, true);
+            Assert.Equal(-1 + ":" + 1, newer.Compare(low, breaker) + ":" + newer.Compare(breaker, low));
+            // without loaded devices the devices of a bay are alike
+            string other = Db.Id("INSERT INTO device(spaceid, dnname, dtid) SELECT spaceid, '2212刀闸', '6' FROM device WHERE deciid = '{0}' RETURNING deciid", breaker.DeciID);
+            Db.Exec("INSERT INTO sig_device(kind, deciid, spaceid, staid, name) SELECT 'MAIN', deciid, spaceid, '{1}', '2212刀闸位置' FROM device WHERE deciid = '{0}'", other, sta);
+            var noDevice = new CompareDataNew<YxSignal>(sta, true, false);
+            Assert.Equal(0, noDevice.Compare(breaker, List<YxSignal>("GetAllYXSig", sta).Single(s => s.MainSignal == "2212刀闸位置")));
+            Db.Exec("DELETE FROM sig_device WHERE deciid = '{0}'; DELETE FROM device WHERE deciid = '{0}'", other);
             Assert.Equal("2212断路器电流|2211断路器电流", Texts(ComparerControl.ComparerYc(sta, List<YcSignal>("GetYaoCeStationSignal", sta)), s => s.SignalName));
             Assert.Equal("2211断路器遥控|220kV排序变电站|2212断路器遥控", Texts(ComparerControl.ComparerYk(sta, List<YkSignal>("GetYaoKongStationSignal", sta)), s => s.EndSignal));
             Assert.Equal("2212断路器档位调节|2211断路器档位调节", Texts(ComparerControl.ComparerYt(DbConnect.PeiWang, sta, List<YtSignal>("GetYaoTiaoStationSignal", sta)), s => s.EndSignal));

@@ -202,6 +202,12 @@ namespace renvoZa.Tests
             Assert.Equal("220kV2217线路保护动作:2217_01|220kV2217控制回路断线:2217_02",
                 Db.Column("SELECT definition || ':' || signalcode FROM sig_standard WHERE spaceid = '{0}' AND selfcheck = 1 ORDER BY stanid", bay));
             Assert.Equal("2", Db.Single("SELECT count(*) FROM sig_space WHERE spaceid = '{0}'", bay2));
+
+            // the self-check rules of a bay type are those of the station's voltage
+            Db.Exec("INSERT INTO rule_space(kind, volid, stid, template, stavol) VALUES ('YX', '12', '9901', '甲', '12'), ('YX', '12', '9901', '乙', '13')");
+            var rules = YshGrid.GetCache<Rule.YxRule>();
+            try { Assert.Equal("甲|乙", rules.GetSpaceRuleSelfCheck("12", "9901", "12").Single()[1] + "|" + rules.GetSpaceRuleSelfCheck("12", "9901", "13").Single()[1]); }
+            finally { Db.Exec("DELETE FROM rule_space WHERE stid = '9901'"); }
         }
 
         [Fact]

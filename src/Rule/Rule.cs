@@ -177,7 +177,7 @@ namespace renvoZa.Rule
                 }
 
                 return lstRule;
-            }, voltage, stid);
+            }, voltage, stid, StaVoltage);
         }
 
 

@@ -953,8 +953,9 @@ namespace renvoZa.YaoXin
                  new List<string>(){"0","0","0"},
             };
             List<List<string>> lst = GetSignalExplain(lstTable, lstSearch);
+            // Only the flag and the text go back; the row's other columns are the match keys.
             if (lst.Count > 0)
-                return lst[0];
+                return lst[0].GetRange(0, 2);
             return lstRet;
         }
 

@@ -38,9 +38,8 @@ namespace renvoZa.YaoXin {
             SwitchNum2 = reader[12].ToString();//开关编号
             LowSideSwitch = reader[13].ToString();//是否低压侧开关
             LowSideVoltage = reader[14].ToString();//低压侧电压
-            // Index 14 is read for TempID as well as LowSideVoltage, so the two properties hold
-            // the same column value when a bay is built from a reader row.
-            TempID = reader[14].ToString();//spaceTemplet_id
+            TempID = reader[15].ToString();//spaceTemplet_id
+            SpaceNum1 = reader[16].ToString();
             LoadRuleData();
             if (bLoadDevice) GetDevices();
         }
@@ -126,10 +125,9 @@ namespace renvoZa.YaoXin {
 
         void SetConnMainSpaceType() {
             string v = CommonOpe.GetConfig("Config", "ConnMainSpaceType");
-            // The config value is wrapped in commas, but the test is Contains(SpaceTypeName)
-            // without commas around the name. Any type name that is a substring of the list
-            // matches, and an empty name always matches.
-            IsConnMainSpaceType = ("," + v + ",").Contains(SpaceTypeName);
+            // The config value and the name are both wrapped in commas, so only a whole entry of
+            // the list matches.
+            IsConnMainSpaceType = ("," + v + ",").Contains("," + SpaceTypeName + ",");
             // A bay counts as connected to a bus only when its type is in the configured list and
             // Generatrix is non-empty.
             IsConnMainSpace = IsConnMainSpaceType && !string.IsNullOrEmpty(Generatrix);
