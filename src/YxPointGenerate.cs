@@ -620,14 +620,14 @@ namespace renvoZa
                 //补齐主遥信集合
                 if (((strVoltageId.Equals("12")) || (strVoltageId.Equals("19"))))
                 {
-                    // This fills main-status points from the audit list; it tests YxPoint, not
-                    // MainyxPoint, to decide which entries still need a number.
+                    // This fills main-status points from the audit list for the entries that had a
+                    // status point but no main-status point; the new ones got theirs above.
                     foreach (YXAuditInfo pointMainY in listMainAudit)
                     {
                         switch (pointMainY.GetObjectType())
                         {
                             case "sta":
-                                if (pointMainY.YxPoint == "")
+                                if (pointMainY.YxPoint != "" && pointMainY.MainyxPoint == "")
                                 {
                                     #region 赋值
                                     if (nMainStart == startMainYxPoint && nMainFlag == 0)
@@ -640,7 +640,7 @@ namespace renvoZa
                                 }
                                 break;
                             case "space":
-                                if (pointMainY.YxPoint == "")
+                                if (pointMainY.YxPoint != "" && pointMainY.MainyxPoint == "")
                                 {
                                     #region 赋值
                                     if (nMainStart == startMainYxPoint && nMainFlag == 0)

@@ -74,16 +74,16 @@ namespace renvoZa.Tests
             new YxPointGenerate(sta).Generate();
             Web.Tester();
             // bays and located devices from StartYxPoint, other devices from DeviceSignalStart, a double-position one
-            // takes two points; the station's main point is filled last from the audit list
+            // takes two points; each new signal gets one main point, the station's first
             string first = "220kV2212线路保护动作:1/:1:1|220kV2212控制回路断线:2/:2:2|2212断路器位置:1000/1001:1000:1000|" +
-                           "220kV2211线路保护动作:3/:3:3|220kV2211控制回路断线:4/5:4:4|2211断路器位置:1002/:1001:1001|全站事故总信号:0/:0:5";
+                           "220kV2211线路保护动作:3/:3:3|220kV2211控制回路断线:4/5:4:4|2211断路器位置:1002/:1001:1001|全站事故总信号:0/:0:0";
             Assert.Equal(first, Yx(sta));
 
             // a bay added in between: only its signals are numbered, past every stored point (the highest a 2nd one)
             Bay(sta, "2213");
             new YxPointGenerate(sta, "").Generate();
             Web.Tester();
-            Assert.Equal(first + "|220kV2213线路保护动作:6/:5:6|220kV2213控制回路断线:7/:6:7|2213断路器位置:1003/:1002:1002", Yx(sta));
+            Assert.Equal(first + "|220kV2213线路保护动作:6/:5:5|220kV2213控制回路断线:7/:6:6|2213断路器位置:1003/:1002:1002", Yx(sta));
         }
 
         [Fact]
@@ -117,6 +117,15 @@ namespace renvoZa.Tests
             Assert.Equal("dev1|dev2|sta0|dev3|dev4", Points("v_yk", "ykpoint", sta));
             Assert.Equal("dev0|dev1|dev2|dev3", Points("v_yc", "ycpoint", sta, "AND kind = 'YC'"));
             Assert.Equal("dev5|dev3|dev6|dev7", Points("v_yt", "ytpoint", sta));
+            // and the other forms, for one more bay
+            Bay(sta, "2215");
+            new YkPointGenerate(sta).Generate();
+            new YcPointGenerate(sta).Generate();
+            new YtPointGenerate(sta).GenerateCommon(DbConnect.PeiWang);
+            Web.Tester();
+            Assert.Equal("dev1|dev2|sta0|dev3|dev4|dev5", Points("v_yk", "ykpoint", sta));
+            Assert.Equal("dev0|dev1|dev2|dev3|dev4", Points("v_yc", "ycpoint", sta, "AND kind = 'YC'"));
+            Assert.Equal("dev5|dev3|dev6|dev7|dev8", Points("v_yt", "ytpoint", sta));
         }
 
         [Fact]
