@@ -23,11 +23,11 @@ namespace renvoZa
             DBAdapter dbAdapter = YshGrid.GetCurrDBManager().GetDBAdapter("ConnMain");
 
             string sql = DBHelper.Format(dbAdapter, xmlHelper.GetNodeValue("GetYaoTiaoStationSignal"), staid);
-            List<YtSignal> OriginalYtΣSignalList = TableControl.GetSignal<YtSignal>(sql);
+            List<YtSignal> OriginalYtSignalList = TableControl.GetSignal<YtSignal>(sql);
             YtCompare comapre = new YtCompare(staid, true);
             // Sorting has to happen before numbering, because point numbers are handed out in list
             // order.
-            OriginalYtΣSignalList.Sort(comapre);
+            OriginalYtSignalList.Sort(comapre);
             // The first point number comes from StartYtPoint and defaults to 0 when the setting is
             // absent.
             int nIndex = ToInt(CommonOpe.GetConfig("StartYtPoint"), 0);
@@ -40,9 +40,9 @@ namespace renvoZa
             // is written.
             if (iffresh == "1")
             {
-                foreach (YtSignal curYtΣSignal in OriginalYtΣSignalList)
+                foreach (YtSignal curYtSignal in OriginalYtSignalList)
                 {
-                    sqlList.Add(dbAdapter.GetSQL(strSQL, curYtΣSignal.SignalID, nIndex));
+                    sqlList.Add(dbAdapter.GetSQL(strSQL, curYtSignal.SignalID, nIndex));
                     nIndex++;
                 }
             }
@@ -52,25 +52,25 @@ namespace renvoZa
                 // signals already had a point.
                 int m = nIndex;                                             //m为可用点号
                 int jinru = 0;
-                foreach (YtSignal curYtΣSignal in OriginalYtΣSignalList)
+                foreach (YtSignal curYtSignal in OriginalYtSignalList)
                 {
-                    if (curYtΣSignal.YtPoint != "")
+                    if (curYtSignal.YtPoint != "")
                     {
                         // Convert.ToInt32 throws if a stored point is not numeric.
-                        m = Math.Max(m, Convert.ToInt32(curYtΣSignal.YtPoint) + 1);
+                        m = Math.Max(m, Convert.ToInt32(curYtSignal.YtPoint) + 1);
                         jinru++;
                     }
                 }
-                foreach (YtSignal curYtΣSignal in OriginalYtΣSignalList)
+                foreach (YtSignal curYtSignal in OriginalYtSignalList)
                 {
-                    if (curYtΣSignal.YtPoint == "")  //如果点号为空，为刚新加的点，给它赋新点
+                    if (curYtSignal.YtPoint == "")  //如果点号为空，为刚新加的点，给它赋新点
                     {
                         if (m == nIndex && jinru == 0)
                         {
                             m = nIndex;
                         }
                         // New signals get m, m+1, … in sort order.
-                        sqlList.Add(dbAdapter.GetSQL(strSQL, curYtΣSignal.SignalID, m));
+                        sqlList.Add(dbAdapter.GetSQL(strSQL, curYtSignal.SignalID, m));
                         m++;
 
                     }
@@ -94,9 +94,9 @@ namespace renvoZa
             DBAdapter dbAdapter = YshGrid.GetCurrDBManager().GetDBAdapter(dbConnect.ToStr(""));
 
             string sql = DBHelper.Format(dbAdapter, xmlHelper.GetNodeValue("GetYaoTiaoStationSignal"), staid);
-            List<YtSignal> OriginalYtΣSignalList = TableControl.GetSignal<YtSignal>(dbConnect, sql);
+            List<YtSignal> OriginalYtSignalList = TableControl.GetSignal<YtSignal>(dbConnect, sql);
             YtCompare comapre = new YtCompare(dbConnect, staid, true);
-            OriginalYtΣSignalList.Sort(comapre);
+            OriginalYtSignalList.Sort(comapre);
             int nIndex = ToInt(CommonOpe.GetConfig("StartYtPoint"), 0);
             List<string> sqlList = new List<string>();
             string strSQL = Class1.GetXmlObj("InsertSignalSql.xml").GetNodeValue("UpdateSpaceYtYXDH");
@@ -104,9 +104,9 @@ namespace renvoZa
             string iffresh = CommonOpe.GetConfig("Config", "IfResetPoint");
             if (iffresh == "1")
             {
-                foreach (YtSignal curYtΣSignal in OriginalYtΣSignalList)
+                foreach (YtSignal curYtSignal in OriginalYtSignalList)
                 {
-                    sqlList.Add(dbAdapter.GetSQL(strSQL, curYtΣSignal.SignalID, nIndex));
+                    sqlList.Add(dbAdapter.GetSQL(strSQL, curYtSignal.SignalID, nIndex));
                     nIndex++;
                 }
             }
@@ -114,23 +114,23 @@ namespace renvoZa
             {
                 int m = nIndex;                                             //m为可用点号
                 int jinru = 0;
-                foreach (YtSignal curYtΣSignal in OriginalYtΣSignalList)
+                foreach (YtSignal curYtSignal in OriginalYtSignalList)
                 {
-                    if (curYtΣSignal.YtPoint != "")
+                    if (curYtSignal.YtPoint != "")
                     {
-                        m = Math.Max(m, Convert.ToInt32(curYtΣSignal.YtPoint) + 1);
+                        m = Math.Max(m, Convert.ToInt32(curYtSignal.YtPoint) + 1);
                         jinru++;
                     }
                 }
-                foreach (YtSignal curYtΣSignal in OriginalYtΣSignalList)
+                foreach (YtSignal curYtSignal in OriginalYtSignalList)
                 {
-                    if (curYtΣSignal.YtPoint == "")  //如果点号为空，为刚新加的点，给它赋新点
+                    if (curYtSignal.YtPoint == "")  //如果点号为空，为刚新加的点，给它赋新点
                     {
                         if (m == nIndex && jinru == 0)
                         {
                             m = nIndex;
                         }
-                        sqlList.Add(dbAdapter.GetSQL(strSQL, curYtΣSignal.SignalID, m));
+                        sqlList.Add(dbAdapter.GetSQL(strSQL, curYtSignal.SignalID, m));
                         m++;
 
                     }
