@@ -16,8 +16,8 @@ namespace renvoZa
             string path = baseDirectory + "/conn/excelfile/";
             // Each export writes a file of its own, so exports that run at once do not overwrite each other.
             string strExportName = "StandardSignalRela_" + Guid.NewGuid().ToString("N");
-            string str3 = "/ExportExcel/" + strExportName + ".xls";
-            string destinationArchiveFileName = baseDirectory + str3;
+            string strRelativeFile = "/ExportExcel/" + strExportName + ".xls";
+            string strExportFile = baseDirectory + strRelativeFile;
             string tableid = "StandardSignalRela.xls";
 
             using (FileStream fileWorkBook = File.OpenRead(path + tableid))
@@ -27,34 +27,34 @@ namespace renvoZa
                 //---------------------------------------------------------Tab1-----------------------------------------------------------//
                 // Sheet1 - Tab1（遥信表梳理结果）
                 List<string> lsVol = DbAssist.GetData("GetStaVolBySta", strStaID);
-                List<string> list3 = new List<string> {
+                List<string> lsYxCol = new List<string> {
                     "col0", "col1", "col2", "col3", "col4", "col5", "col5_1", "col6", "col7", "col8",
                     "col9", "col10","col11", "col12","col13", "col14", "col15", "col16", "col17", "col18",
                     "col19", "col20", "col21"
                 };
-                FillCell(filler,0, infoSheetExport.GetYxCradingResult(strStaID, lsVol), list3);
+                FillCell(filler,0, infoSheetExport.GetYxCradingResult(strStaID, lsVol), lsYxCol);
 
                 // Sheet2 - Tab1（遥测表梳理结果）
-                List<string> list4 = new List<string> {
+                List<string> lsYcCol = new List<string> {
                     "col0", "col1", "col2", "col3", "col4", "col5", "col6", "col7", "col8", "col9","col10","col11"
                 };
-                FillCell(filler,1, infoSheetExport.GetYcCradingResult(strStaID), list4);
+                FillCell(filler,1, infoSheetExport.GetYcCradingResult(strStaID), lsYcCol);
 
                 //----------------------------------------------------------Tab2----------------------------------------------------------//
                 // Sheet3 - Tab2（遥控表梳理结果）
-                List<string> list5 = new List<string> {
+                List<string> lsYkCol = new List<string> {
                     "col0", "col1", "col2","col3", "col4", "col5", "col6", "col7","col8"
                 };
-                FillCell(filler,2, infoSheetExport.GetYkCradingResult(strStaID, lsVol), list5);
+                FillCell(filler,2, infoSheetExport.GetYkCradingResult(strStaID, lsVol), lsYkCol);
 
                 //-----------------------------------------------------------Tab3-----------------------------------------------------------//
                 // Sheet4 - Tab3（梳理遗漏的信息）
-                List<string> list6 = new List<string> { "index", "voltage", "spacetype", "spacename", "devicetype", "signal", "warnlevel", "signaltype" };
-                FillCell(filler,3, infoSheetExport.GetCardingMissSignal(strStaID, lsVol), list6);
+                List<string> lsMissCol = new List<string> { "index", "voltage", "spacetype", "spacename", "devicetype", "signal", "warnlevel", "signaltype" };
+                FillCell(filler,3, infoSheetExport.GetCardingMissSignal(strStaID, lsVol), lsMissCol);
 
-                using (FileStream stream2 = File.Create(destinationArchiveFileName))
+                using (FileStream fileExport = File.Create(strExportFile))
                 {
-                    workbook.Write(stream2);
+                    workbook.Write(fileExport);
                 }
             }
             return ("/GetFile.aspx?arg=attachment;&name=" +
@@ -66,31 +66,31 @@ namespace renvoZa
         {
             string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
             string path = baseDirectory + "/conn/excelfile/";
-            string str3 = "/ExportExcel/CardingVersion_" + Guid.NewGuid().ToString("N") + ".xls";
-            string destinationArchiveFileName = baseDirectory + str3;
+            string strRelativeFile = "/ExportExcel/CardingVersion_" + Guid.NewGuid().ToString("N") + ".xls";
+            string strExportFile = baseDirectory + strRelativeFile;
             string tableid = "RunStationVersion.xls";
 
             using (FileStream fileWorkBook = File.OpenRead(path + tableid))
             {
                 HSSFWorkbook workbook = new HSSFWorkbook(fileWorkBook);
                 SimpleExcelFiller filler = new SimpleExcelFiller(workbook);
-                List<string> list8 = new List<string>
+                List<string> lsVersionCol = new List<string>
                 {
                     "model","Index", "volvalue", "stname",  "spacenum", "enddianhao", "maindianhao", "dianhao2","signalmain",
                     "standsignalinfo", "stanwarnlevel", "stansignaltype","guang" ,"guangidx" ,"delayTime" ,"Suggest" ,"falg",
                     "deviceremark" ,"ifyaokong" , "jixing", "Others"
 
                 };
-                FillCell(filler,0, infoSheetExport.GetCardingSignalVersion(strVersion), list8);
+                FillCell(filler,0, infoSheetExport.GetCardingSignalVersion(strVersion), lsVersionCol);
 
-                using (FileStream stream2 = File.Create(destinationArchiveFileName))
+                using (FileStream fileExport = File.Create(strExportFile))
                 {
-                    workbook.Write(stream2);
+                    workbook.Write(fileExport);
                 }
             }
             return ("/conn/ashx/GetFile.ashx?arg=attachment;&name=" + 
                 HttpUtility.UrlEncode(strFileName) + "&path="
-                + destinationArchiveFileName);
+                + strExportFile);
         }
 
         private void FillCell(ExcelFiller filler,int iSheet, List<List<string>> lsData, List<string> lsColName)

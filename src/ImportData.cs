@@ -769,8 +769,7 @@ namespace renvoZa
             const string regexCap = @"[高中低]压侧";
             const string regexVol = @"\d{1,}kV";
             const string regexSwitch4 = @"\d{3,}";
-            string str5 = spaceNum;
-            var matches = Regex.Matches(str5, regex, RegexOptions.IgnoreCase);
+            var matches = Regex.Matches(spaceNum, regex, RegexOptions.IgnoreCase);
             // Every branch returns, so only the first match is used. Within it, the precedence is
             // side keyword, then "kV" voltage, then a switch number of three or more digits, then
             // the transformer body.
@@ -783,40 +782,40 @@ namespace renvoZa
                     int n = getStid(capm.Groups[0].Value);
                     if (n > 0)
                     {
-                        object result5 = DbAssist.GetSingleEx(IMPORTXML, "GetSpaceidByStidSpaceNumStaid", new object[] { strSta, spaceNumMV, n });
-                        return CommonOpe.ToStr(result5, "");
+                        object spaceId = DbAssist.GetSingleEx(IMPORTXML, "GetSpaceidByStidSpaceNumStaid", new object[] { strSta, spaceNumMV, n });
+                        return CommonOpe.ToStr(spaceId, "");
                     }
                 }
 
                 var volMatches = Regex.Matches(m.Groups[2].Value, regexVol, RegexOptions.IgnoreCase);
                 foreach (Match volM in volMatches)
                 {
-                    object result5 = DbAssist.GetSingleEx(IMPORTXML, "GetSpaceidByMainVolSpaceNumStaid", new object[] { strSta, spaceNumMV, volM.Groups[0].Value });
-                    return CommonOpe.ToStr(result5, "");
+                    object spaceId = DbAssist.GetSingleEx(IMPORTXML, "GetSpaceidByMainVolSpaceNumStaid", new object[] { strSta, spaceNumMV, volM.Groups[0].Value });
+                    return CommonOpe.ToStr(spaceId, "");
                 }
 
 
                 var switch4Matches = Regex.Matches(m.Groups[2].Value, regexSwitch4, RegexOptions.IgnoreCase);
                 foreach (Match swM in switch4Matches)
                 {
-                    string str2;
+                    string strSwitchNum;
                     // A number starting with 5 keeps four digits and any other number keeps three.
                     // For example, "5012" stays "5012" and "1101" becomes "110".
                     if (swM.Groups[0].Value[0] == '5') //500 KV的名称就是5开头
                     {
-                        str2 = swM.Groups[0].Value.Substring(0, 4);
+                        strSwitchNum = swM.Groups[0].Value.Substring(0, 4);
                     }
                     else
                     {
-                        str2 = swM.Groups[0].Value.Substring(0, 3);
+                        strSwitchNum = swM.Groups[0].Value.Substring(0, 3);
                     }
-                    object result5 = DbAssist.GetSingleEx(IMPORTXML, "GetSpaceidBySwitchNumSpaceNumStaid", new object[] { strSta, spaceNumMV, str2 });
-                    return CommonOpe.ToStr(result5, "");
+                    object spaceId = DbAssist.GetSingleEx(IMPORTXML, "GetSpaceidBySwitchNumSpaceNumStaid", new object[] { strSta, spaceNumMV, strSwitchNum });
+                    return CommonOpe.ToStr(spaceId, "");
                 }
 
                 //为空则设置成主变本体
-                object result6 = DbAssist.GetSingleEx(IMPORTXML, "GetSpaceidByStidSpaceNumStaid", new object[] { strSta, spaceNumMV, getStid("本体") });
-                return CommonOpe.ToStr(result6, "");
+                object bodySpaceId = DbAssist.GetSingleEx(IMPORTXML, "GetSpaceidByStidSpaceNumStaid", new object[] { strSta, spaceNumMV, getStid("本体") });
+                return CommonOpe.ToStr(bodySpaceId, "");
             }
             return "";
         }
