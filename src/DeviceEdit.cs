@@ -23,31 +23,31 @@ namespace renvoZa
 
         public JavaScriptArray GetPrincipleList(string volid, string dtid, string stid)
         {
-            JavaScriptArray array = new JavaScriptArray();
+            JavaScriptArray groups = new JavaScriptArray();
             Dictionary<string, List<string[]>> principleListData = this.GetPrincipleListData(volid, dtid, stid);
             foreach (KeyValuePair<string, List<string[]>> pair in principleListData)
             {
-                JavaScriptArray array2 = new JavaScriptArray();
-                foreach (string[] strArray in pair.Value)
+                JavaScriptArray group = new JavaScriptArray();
+                foreach (string[] idAndName in pair.Value)
                 {
-                    JavaScriptArray array3 = new JavaScriptArray();
-                    array3.AddRange(strArray);
-                    array2.Add(array3);
+                    JavaScriptArray principle = new JavaScriptArray();
+                    principle.AddRange(idAndName);
+                    group.Add(principle);
                 }
-                array.Add(array2);
+                groups.Add(group);
             }
-            return array;
+            return groups;
         }
 
         public Dictionary<string, List<string[]>> GetPrincipleListData(string volid, string dtid, string stid)
         {
             Dictionary<string, List<string[]>> dictionary = new Dictionary<string, List<string[]>>();
-            DBAdapter currDBManager = YshGrid.GetCurrDBManager().GetDBAdapter();
+            DBAdapter dbAdapter = YshGrid.GetCurrDBManager().GetDBAdapter();
             List<string> devModOtherInfoPrin = YaoXin.CDevice.GetDevModOtherInfoPrin(dtid, "0", volid, stid);
             if (devModOtherInfoPrin.Count == 0) return dictionary;
 
-            string sql = currDBManager.GetSQL(this.xml.GetSqlString("GetPrincipleByID"), string.Join(",", devModOtherInfoPrin));
-            using (IDataReader reader = currDBManager.ExecuteReader(sql))
+            string sql = dbAdapter.GetSQL(this.xml.GetSqlString("GetPrincipleByID"), string.Join(",", devModOtherInfoPrin));
+            using (IDataReader reader = dbAdapter.ExecuteReader(sql))
             {
                 dictionary = GudUsing.ReaderHelper.ReadDictionary<string, List<string[]>>(reader, 
                     ()=> reader[2].ToString(),
@@ -91,25 +91,25 @@ namespace renvoZa
 
 
             List<List<object>> data = new List<List<object>>();
-            int columnIndex = -1;
-            int num2 = -1;
-            int num3 = -1;
-            int num4 = -1;
-            int num5 = -1;
-            int num6 = -1;
-            int num7 = -1;
-            int num8 = -1;
+            int dnnameIndex = -1;
+            int switchNumIndex = -1;
+            int alterTimeIndex = -1;
+            int spaceIdIndex = -1;
+            int mainStIndex = -1;
+            int dtidIndex = -1;
+            int venIdIndex = -1;
+            int devModIdIndex = -1;
             using (IDataReader reader = dbAdapter.ExecuteReader(this.xml.GetSqlString("GetDevicesBySpaceId"),
                 strSrcSpaceId))
             {
-                columnIndex = GetColumnIndex(reader, "dnname");
-                num2 = GetColumnIndex(reader, "switchNum");
-                num3 = GetColumnIndex(reader, "altertime");
-                num4 = GetColumnIndex(reader, "spaceid");
-                num5 = GetColumnIndex(reader, "mainst");
-                num6 = GetColumnIndex(reader, "dtid");
-                num7 = GetColumnIndex(reader, "venid");
-                num8 = GetColumnIndex(reader, "devmodid");
+                dnnameIndex = GetColumnIndex(reader, "dnname");
+                switchNumIndex = GetColumnIndex(reader, "switchNum");
+                alterTimeIndex = GetColumnIndex(reader, "altertime");
+                spaceIdIndex = GetColumnIndex(reader, "spaceid");
+                mainStIndex = GetColumnIndex(reader, "mainst");
+                dtidIndex = GetColumnIndex(reader, "dtid");
+                venIdIndex = GetColumnIndex(reader, "venid");
+                devModIdIndex = GetColumnIndex(reader, "devmodid");
 
                 int nFieldCount = reader.FieldCount;
                 data = GudUsing.ReaderHelper.ReadList<List<object>>(reader, () => {
@@ -126,7 +126,7 @@ namespace renvoZa
                 object[] row = item.ToArray();
                 if (bCarding)
                 {
-                    string strDtid = row[num6].ToString();
+                    string strDtid = row[dtidIndex].ToString();
                     if (lstDestId.Contains(strDtid))
                     {
                         // 若该预览核查设备已经存在 
@@ -136,8 +136,8 @@ namespace renvoZa
                     else
                     {
                         //注：设备厂商、设备型号 置为空 
-                        row[num7] = "0";
-                        row[num8] = "0"; 
+                        row[venIdIndex] = "0";
+                        row[devModIdIndex] = "0"; 
                     }
                 }
 
@@ -149,19 +149,19 @@ namespace renvoZa
                     string strDestSpaceNum = cSpace.SpaceNum;
                     if (!string.IsNullOrEmpty(strSrcSpaceNum))
                     {
-                        row[columnIndex] = row[columnIndex].ToString().Replace(strSrcSpaceNum, strDestSpaceNum);
-                        row[num2] = row[num2].ToString().Replace(strSrcSpaceNum, strDestSpaceNum);
+                        row[dnnameIndex] = row[dnnameIndex].ToString().Replace(strSrcSpaceNum, strDestSpaceNum);
+                        row[switchNumIndex] = row[switchNumIndex].ToString().Replace(strSrcSpaceNum, strDestSpaceNum);
                     }
                 }
 
                 //当前时间 
-                row[num3] = DateTime.Now;
+                row[alterTimeIndex] = DateTime.Now;
 
                 // 间隔id 
-                row[num4] = strDestSpaceId;
+                row[spaceIdIndex] = strDestSpaceId;
 
                 // 主子站类型
-                row[num5] = cSpace.SpaceType;
+                row[mainStIndex] = cSpace.SpaceType;
                 sqlLst.Add(dbAdapter.GetSQL(insSql, row));
             }
 
@@ -170,8 +170,8 @@ namespace renvoZa
             dbAdapter.ExecuteCommand(dbAdapter.GetSQL(xml.GetNodeValue("CopyDevicePrinciple"), cSpace.SpaceID));
             if(bCarding)
             {
-                YaoXin.CSpace spaceSrc = new YaoXin.CSpace(cSpace.SpaceID);
-                List<YaoXin.CDevice> devs = spaceSrc.GetDevices() as List<YaoXin.CDevice>;
+                YaoXin.CSpace destSpace = new YaoXin.CSpace(cSpace.SpaceID);
+                List<YaoXin.CDevice> devs = destSpace.GetDevices() as List<YaoXin.CDevice>;
                 foreach (var dev in devs)
                 {
                     if (dev.IsDiscard)
@@ -259,15 +259,15 @@ namespace renvoZa
         /// <returns></returns>
         public bool IsSameValue(object o1, object o2)
         {
-            JavaScriptArray array = o1 as JavaScriptArray;
-            JavaScriptArray array2 = o2 as JavaScriptArray;
-            if (array == null)
+            JavaScriptArray arr1 = o1 as JavaScriptArray;
+            JavaScriptArray arr2 = o2 as JavaScriptArray;
+            if (arr1 == null)
             {
-                if (array2 == null) return o1.ToString() == o2.ToString();
-                return ( o1.ToString() == array2[0].ToString());
+                if (arr2 == null) return o1.ToString() == o2.ToString();
+                return ( o1.ToString() == arr2[0].ToString());
             }
-            else if (array2 == null) return (array[0].ToString() == o2.ToString());
-            else return array[0].ToString() == array2[0].ToString();
+            else if (arr2 == null) return (arr1[0].ToString() == o2.ToString());
+            else return arr1[0].ToString() == arr2[0].ToString();
         }
     }
 }

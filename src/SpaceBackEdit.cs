@@ -89,7 +89,7 @@ namespace renvoZa
             string args = lst[EXECARG];
 
             bool bCopySignal = true;
-            bool bCopyJordan = false;
+            bool bDestIsEmpty = false;
 
             Log.Add("执行异步操作开始，execid:" + lst[EXECID] + ",spaceid:" + lst[SPACEID] + ",exetype:" + ((int)type).ToString() + ",execarg:" + args + ",itemid:" + itemid + ",bcarding:" + lst[CARDING] + "。");
             switch (type)
@@ -124,13 +124,13 @@ namespace renvoZa
                         // argument.
                         string strFromSpaceID = lst[EXECARG];
                         SpaceEdit.CopySpaceSignal(strFromSpaceID, cSpace.SpaceID, cSpace, bCopySignal, bCarding);
-                        new DeviceEdit().CopySpaceDevicesSingle(strFromSpaceID, cSpace, bCopyJordan, bCopySignal, bCarding);
+                        new DeviceEdit().CopySpaceDevicesSingle(strFromSpaceID, cSpace, bDestIsEmpty, bCopySignal, bCarding);
                         break;
                     }
                 case ExecType.eCopyDevice:
                     {
                         string strFromSpaceID = lst[EXECARG];
-                        new DeviceEdit().CopySpaceDevicesSingle(strFromSpaceID, cSpace, bCopyJordan, bCopySignal, bCarding);
+                        new DeviceEdit().CopySpaceDevicesSingle(strFromSpaceID, cSpace, bDestIsEmpty, bCopySignal, bCarding);
                         break;
                     }
             }
@@ -374,7 +374,7 @@ namespace renvoZa
             string args = lst[EXECARG];
 
             bool bCopySignal = true;
-            bool bCopyJordan = false;
+            bool bDestIsEmpty = false;
 
             Log.Add("执行异步操作开始，execid:" + lst[EXECID] + ",spaceid:" + lst[SPACEID] + ",exetype:" + ((int)type).ToString() + ",execarg:" + args + ",itemid:" + itemid + ",bcarding:" + lst[CARDING] + "。");
             switch (type)
@@ -404,13 +404,13 @@ namespace renvoZa
                     {
                         string strFromSpaceID = lst[EXECARG];
                         SpaceEdit.CopySpaceSignal(strFromSpaceID, cSpace.SpaceID, cSpace, bCopySignal, bCarding);
-                        new DeviceEdit().CopySpaceDevicesSingle(strFromSpaceID, cSpace, bCopyJordan, bCopySignal, bCarding);
+                        new DeviceEdit().CopySpaceDevicesSingle(strFromSpaceID, cSpace, bDestIsEmpty, bCopySignal, bCarding);
                         break;
                     }
                 case ExecType.eCopyDevice:
                     {
                         string strFromSpaceID = lst[EXECARG];
-                        new DeviceEdit().CopySpaceDevicesSingle(strFromSpaceID, cSpace, bCopyJordan, bCopySignal, bCarding);
+                        new DeviceEdit().CopySpaceDevicesSingle(strFromSpaceID, cSpace, bDestIsEmpty, bCopySignal, bCarding);
                         break;
                     }
             }
