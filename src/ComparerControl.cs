@@ -32,17 +32,17 @@ namespace renvoZa
         /// </summary>
         protected override int CompareNoPoint(CompareSignal s1, CompareSignal s2)
         {
-            string spaceid = s1.SpaceID;
-            string b = s2.SpaceID;
-            if (IsNullID(spaceid))
+            string spaceId1 = s1.SpaceID;
+            string spaceId2 = s2.SpaceID;
+            if (IsNullID(spaceId1))
             {
-                if (IsNullID(b))
+                if (IsNullID(spaceId2))
                 {
                     return CompareInt(s1.SignalIndex, s2.SignalIndex);
                 }
                 return -1;
             }
-            else if (IsNullID(b))
+            else if (IsNullID(spaceId2))
             {
                 return 1;
             }
@@ -58,9 +58,7 @@ namespace renvoZa
                 return 1;
             }
             else if (!bDeepCompare) return 0;
-            CompareSignal s = s1;
-            CompareSignal s3 = s2;
-            return CompareNoPoint(s, s3);
+            return CompareNoPoint(s1, s2);
         }
     }
 
@@ -774,8 +772,8 @@ namespace renvoZa
         public static List<YTAuditInfo> ComparerYTAudit(string staid, List<YTAuditInfo> ytSignal, string strVersionIDs)
         {
             string stationname = (new CStation(staid)).StationName;
-            foreach (YTAuditInfo yc in ytSignal)
-                yc.Station = stationname;
+            foreach (YTAuditInfo yt in ytSignal)
+                yt.Station = stationname;
 
             YtAuditCompare ycp = new YtAuditCompare(staid, false, strVersionIDs);
             ytSignal.Sort(ycp);
