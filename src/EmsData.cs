@@ -62,9 +62,9 @@ namespace renvoZa
             {
                 // Column 2, the EMS voltage id, gives its kV value, and that value the voltage id
                 // of this system. A miss at either step leaves the voltage as "".
-                string strId = (dicEmsVoltage.ContainsKey(arrEmsStation[2])) ? dicEmsVoltage[arrEmsStation[2]] : "";
-                string strVoltage = (dicVoltage.ContainsKey(strId)) ? dicVoltage[strId] : "";
-                arrEmsStation[2] = strVoltage;
+                string strKv = (dicEmsVoltage.ContainsKey(arrEmsStation[2])) ? dicEmsVoltage[arrEmsStation[2]] : "";
+                string strVoltageID = (dicVoltage.ContainsKey(strKv)) ? dicVoltage[strKv] : "";
+                arrEmsStation[2] = strVoltageID;
                 lsStationInfo.Add(arrEmsStation);
             }
             );

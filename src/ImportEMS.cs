@@ -431,9 +431,9 @@ namespace renvoZa
         {
             int nPntID = Convert.ToInt32(Convert.ToInt64(strID) & 0xFFFFFFFF);
             Int16 nEmsBayId = Convert.ToInt16(Convert.ToInt64(strID) >> 48);
-            Int64 strBayID = Convert.ToInt64(nPntID) | (Convert.ToInt64(nEmsBayId) << 48);
+            Int64 nPointID = Convert.ToInt64(nPntID) | (Convert.ToInt64(nEmsBayId) << 48);
             
-            return new string[] { nEmsBayId.ToString(), strBayID.ToString() };
+            return new string[] { nEmsBayId.ToString(), nPointID.ToString() };
         }
 
         /// <summary>
