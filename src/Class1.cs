@@ -203,12 +203,12 @@ namespace renvoZa
             // Only workbooks are kept: a file that the server would run (.aspx, .ashx ...) is refused.
             if (!new[] { "xls", "xlsx" }.Contains(arr[arr.Length - 1].ToLower())) throw new Exception("上传文件类型不正确！");
             strFileName = arr[0] + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + new Random().Next(100, 999) + "." + arr[arr.Length - 1];
-            string strDevelop = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UploadFiles/" + strFileName);
+            string strFilePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UploadFiles/" + strFileName);
             byte[] bt = new byte[fileStream.Length];
             // A stream may give fewer bytes per Read than asked, so it is read until full or ended.
             int nRead = 0, n;
             while (nRead < bt.Length && (n = fileStream.Read(bt, nRead, bt.Length - nRead)) > 0) nRead += n;
-            File.WriteAllBytes(strDevelop, bt);
+            File.WriteAllBytes(strFilePath, bt);
             return strFileName;
         }
  
