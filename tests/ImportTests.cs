@@ -133,8 +133,7 @@ namespace renvoZa.Tests
         /// <summary>The YX columns in the order the import reads them (the Excel path fills in its empty slots).</summary>
         static JavaScriptArray YxColumns(string[][] rows)
         {
-            var arr = Columns(rows.Select(r => r.Take(11).Concat(new[] { "", r[11], r[12], r[13], "", "", r[14], r[15], r[16], r[17] }).ToArray()).ToArray(), 21);
-            return arr;
+            return Columns(rows.Select(r => r.Take(11).Concat(new[] { "", r[11], r[12], r[13], "", "", r[14], r[15], r[16], r[17] }).ToArray()).ToArray(), 21);
         }
 
         [Fact]
