@@ -139,6 +139,8 @@ namespace renvoZa.Tests
         public void CopyStation_copies_bays_devices_principles_and_signals_into_another_station()
         {
             string sta = Station();
+            // The bay's two devices get ids of different lengths (e.g. 99 and 100), so a copy ordered by their text would swap them.
+            Db.Exec("SELECT setval('device_deciid_seq', power(10, length((last_value + 2)::text))::int - 2) FROM device_deciid_seq");
             Bay(sta, "2256");
             SpaceEdit.CreateMainSpace(new List<string> { "#2主变" }, sta, "20", "40", false);
             string dest = Station("220kV城南变电站");
